@@ -47,9 +47,9 @@ public static class Cars
 	public static Car Banshee2 = new Car("Bravado Banshee 900R", "BANSHEE2", 182700, new Model(VehicleHash.Banshee2), Location.ZoneLevel.Rich, true, false);
 	public static Car Bati801 = new Car("Pegassi Bati 801", "BATI", 52000, new Model(VehicleHash.Bati), Location.ZoneLevel.Rich, false, false);
     public static Car Bati8012 = new Car("Pegassi Bati 801RR", "BATI2", 50000, new Model(VehicleHash.Bati2), Location.ZoneLevel.Rich, false, false);
-	public static Car BF400 = new Car("Nagasaki BF400", "BF400", 58000, new Model(VehicleHash.Bf400), Location.ZoneLevel.Mid, true, false);
+	public static Car BF400 = new Car("Nagasaki BF400", "BF400", 58000, new Model(VehicleHash.BF400), Location.ZoneLevel.Mid, true, false);
 	public static Car Bison = new Car("Bravado Bison", "BISON", 30000, new Model(VehicleHash.Bison), Location.ZoneLevel.Poor, false, false);
-	public static Car BJXL = new Car("Karin BeeJay XL", "BJXL", 57680, new Model(VehicleHash.Bjxl), Location.ZoneLevel.Mid, false, false);
+	public static Car BJXL = new Car("Karin BeeJay XL", "BJXL", 57680, new Model(VehicleHash.BJXL), Location.ZoneLevel.Mid, false, false);
 	public static Car Blade = new Car("Vapid Blade", "BLADE", 120000, new Model(VehicleHash.Blade), Location.ZoneLevel.Poor, false, false);
     public static Car Blista = new Car("Dinka Blista", "BLISTA", 29500, new Model(VehicleHash.Blista), Location.ZoneLevel.Poor, false, false);
     public static Car BlistaCompact = new Car("Dinka Blista Compact", "BLISTA2", 32000, new Model(VehicleHash.Blista2), Location.ZoneLevel.Poor, false, false);
@@ -71,7 +71,7 @@ public static class Cars
 	public static Car Bullet = new Car("Vapid Bullet", "BULLET", 185000, new Model(VehicleHash.Bullet), Location.ZoneLevel.Rich, false, false);
 	public static Car CALICO = new Car("Karin Calico GTF", "CALICO", 89000, new Model(VehicleHash.Calico), Location.ZoneLevel.Poor, true, false);
 	public static Car Carbonizzare = new Car("Grotti Carbonizzare", "CARBONIZ", 135000, new Model(VehicleHash.Carbonizzare), Location.ZoneLevel.Mid, false, false);
-    public static Car CarbonRS = new Car("Nagasaki Carbon RS", "CARBON", 82700, new Model(VehicleHash.Carbonrs), Location.ZoneLevel.Mid, false, false);
+    public static Car CarbonRS = new Car("Nagasaki Carbon RS", "CARBON", 82700, new Model(VehicleHash.CarbonRS), Location.ZoneLevel.Mid, false, false);
 	public static Car CASCO = new Car("Lampadati Casco", "CASCO", 219000, new Model("CASCO"), Location.ZoneLevel.Rich, true, true);
     public static Car CavalcadeFXT = new Car("Albany Cavalcade FXT", "CAVCADE", 68000, new Model(VehicleHash.Cavalcade), Location.ZoneLevel.Poor, false, false);
 	public static Car cION = new Car("Dewbauchee Champion", "CHAMPION", 249850, new Model("CHAMPION"), Location.ZoneLevel.Rich, true, true);
@@ -135,8 +135,8 @@ public static class Cars
 	public static Car EMERUS = new Car("Progen Emerus", "EMERUS", 286700, new Model("EMERUS"), Location.ZoneLevel.Rich, true, true);
 	public static Car Emperor = new Car("Albany Emperor", "EMPEROR", 26998, new Model(VehicleHash.Emperor), Location.ZoneLevel.Poor, false, false);
 	public static Car Enduro = new Car("Dinka Enduro", "ENDURO", 25800, new Model(VehicleHash.Enduro), Location.ZoneLevel.Mid, true, false);
-	public static Car EntityXF = new Car("Overflod Entity XF", "ENTITYXF", 317000, new Model(VehicleHash.Entityxf), Location.ZoneLevel.Rich, true, false);
-	public static Car EntityXXR = new Car("Overflod Entity XXR", "ENTITY2", 358900, new Model(VehicleHash.Entity2), Location.ZoneLevel.Rich, true, false);
+	public static Car EntityXF = new Car("Overflod Entity XF", "ENTITYXF", 317000, new Model(VehicleHash.EntityXF), Location.ZoneLevel.Rich, true, false);
+	public static Car EntityXXR = new Car("Overflod Entity XXR", "ENTITY2", 358900, new Model(VehicleHash.EntityXXR), Location.ZoneLevel.Rich, true, false);
 	public static Car Esskey = new Car("Pegassi Esskey", "ESSKEY", 72000, new Model(VehicleHash.Esskey), Location.ZoneLevel.Mid, true, false);
 	public static Car EUROS = new Car("Annis Euros", "EUROS", 159000, new Model("EUROS"), Location.ZoneLevel.Rich, true, true);
 	public static Car Exemplar = new Car("Dewbauchee Exemplar", "EXEMPLAR", 70000, new Model(VehicleHash.Exemplar), Location.ZoneLevel.Mid, false, false);
@@ -148,7 +148,7 @@ public static class Cars
     /// </summary>
     public static Car Faggio = new Car("Pegassi Faggio", "FAGGIO", 13000, new Model(VehicleHash.Faggio2), Location.ZoneLevel.Mid, false, false);
 	public static Car FaggioSport = new Car("Pegassi Faggio Sport", "FAGGION", 37500, new Model(VehicleHash.Faggio), Location.ZoneLevel.Mid, true, false);
-	public static Car FCR1000 = new Car("Pegassi FCR 1000", "FCR", 91000, new Model(VehicleHash.Fcr), Location.ZoneLevel.Mid, true, false);
+	public static Car FCR1000 = new Car("Pegassi FCR 1000", "FCR", 91000, new Model(VehicleHash.FCR), Location.ZoneLevel.Mid, true, false);
 	public static Car Felon = new Car("Lampadati Felon", "FELON", 73800, new Model(VehicleHash.Felon), Location.ZoneLevel.Mid, false, false);
 	public static Car FelonGT = new Car("Lampavdati Felon GT", "FELON2", 91000, new Model(VehicleHash.Felon2), Location.ZoneLevel.Mid, false, false);
 	public static Car Feltzer = new Car("Benefactor Feltzer", "FELTZER", 160000, new Model(VehicleHash.Feltzer2), Location.ZoneLevel.Rich, false, false);
@@ -169,12 +169,12 @@ public static class Cars
 	public static Car GauntletHellfire = new Car("Bravado Gauntlet Hellfire", "GAUNTLET4", 185000, new Model(VehicleHash.Gauntlet4), Location.ZoneLevel.Rich, true, false);
 	public static Car GB200 = new Car("Vapid GB200", "GB200", 213000, new Model("GB200"), Location.ZoneLevel.Rich, true, true);
 	public static Car Glendale = new Car("Benefactor Glendale", "GLENDALE", 65000, new Model(VehicleHash.Glendale), Location.ZoneLevel.Poor, true, false);
-	public static Car GP1 = new Car("Progen GP1", "GP1", 184600, new Model(VehicleHash.Gp1), Location.ZoneLevel.Rich, true, false);
+	public static Car GP1 = new Car("Progen GP1", "GP1", 184600, new Model(VehicleHash.GP1), Location.ZoneLevel.Rich, true, false);
     public static Car Granger = new Car("Declasse Granger", "GRANGER", 35000, new Model(VehicleHash.Granger), Location.ZoneLevel.Mid, false, false);
 	public static Car GRANGER2 = new Car("Declasse Granger 3600LX", "GRANGER2", 82500, new Model(VehicleHash.Granger2), Location.ZoneLevel.Mid, true, false);
     public static Car Gresley = new Car("Bravado Gresley", "GRESLEY", 39000, new Model(VehicleHash.Gresley), Location.ZoneLevel.Mid, false, false);
 	public static Car GROWLER = new Car("Pfister Growler", "GROWLER", 149000, new Model(VehicleHash.Growler), Location.ZoneLevel.Rich, true, false);
-	public static Car GT500 = new Car("Grotti GT500", "GT500", 215700, new Model(VehicleHash.Gt500), Location.ZoneLevel.Rich, true, false);
+	public static Car GT500 = new Car("Grotti GT500", "GT500", 215700, new Model(VehicleHash.GT500), Location.ZoneLevel.Rich, true, false);
 	public static Car Habanero = new Car("Emperor Habanero", "HABANERO", 29000, new Model(VehicleHash.Habanero), Location.ZoneLevel.Poor, false, false);
 	public static Car Hakuchou = new Car("Shitzu Hakuchou", "HAKUCHOU", 42200, new Model(VehicleHash.Hakuchou), Location.ZoneLevel.Mid, false, false);
 	public static Car Hellion = new Car("Annis Hellion", "HELLION", 61600, new Model(VehicleHash.Hellion), Location.ZoneLevel.Mid, true, false);
@@ -194,11 +194,11 @@ public static class Cars
     public static Car Issi = new Car("Weeny Issi", "ISSI2", 32000, new Model(VehicleHash.Issi2), Location.ZoneLevel.Mid, false, false);
 	public static Car Issi2 = new Car("Weeny Issi Classic", "ISSI3", 69000, new Model(VehicleHash.Issi3), Location.ZoneLevel.Poor, true, false);
 	public static Car ITALIGTB = new Car("Progen Itali GTB", "ITALIGTB", 254000, new Model("ITALIGTB"), Location.ZoneLevel.Rich, true, true);
-	public static Car ItaliGTO = new Car("Progen Itali GTO", "ITALIGTO", 328000, new Model(VehicleHash.Italigto), Location.ZoneLevel.Rich, true, false);
+	public static Car ItaliGTO = new Car("Progen Itali GTO", "ITALIGTO", 328000, new Model(VehicleHash.ItaliGTO), Location.ZoneLevel.Rich, true, false);
 	public static Car ITALIRSX = new Car("Grotti Itali RSX", "ITALIRSX", 345700, new Model("ITALIRSX"), Location.ZoneLevel.Rich, true, true);
 	public static Car Jackal = new Car("Ocelot Jackal", "JACKAL", 65300, new Model(VehicleHash.Jackal), Location.ZoneLevel.Mid, true, false);
 	public static Car JB700 = new Car("Dewbauchee JB 700", "JB700", 226000, new Model("JB700"), Location.ZoneLevel.Rich, true, true);
-	public static Car JB700W = new Car("Dewbauchee JB 700W", "JB7002", 207300, new Model(VehicleHash.Jb7002), Location.ZoneLevel.Rich, true, false);
+	public static Car JB700W = new Car("Dewbauchee JB 700W", "JB7002", 207300, new Model(VehicleHash.JB7002), Location.ZoneLevel.Rich, true, false);
 	public static Car Jester = new Car("Dinka Jester", "JESTER", 110700, new Model(VehicleHash.Jester), Location.ZoneLevel.Rich, false, false);
 	public static Car Jester2 = new Car("Dinka Jester Classic", "JESTER3", 80850, new Model(VehicleHash.Jester3), Location.ZoneLevel.Mid, true, false);
 	public static Car JESTER4 = new Car("Dinka Jester RR", "JESTER4", 167460, new Model("JESTER4"), Location.ZoneLevel.Rich, true, true);
@@ -207,7 +207,7 @@ public static class Cars
 	public static Car KAMACHO = new Car("Canis Kamacho", "KAMACHO", 218000, new Model("KAMACHO"), Location.ZoneLevel.Rich, true, true);
 	public static Car Kanjo = new Car("Dinka Blista Kanjo", "KANJO", 38250, new Model(VehicleHash.Kanjo), Location.ZoneLevel.Poor, true, false);
 	public static Car Karin190z = new Car("Karin 190z", "Z190", 169300, new Model(VehicleHash.Z190), Location.ZoneLevel.Mid, true, false);
-	public static Car Khamelion = new Car("Hijak Khamelion", "KHAMEL", 119500, new Model(VehicleHash.Khamel), Location.ZoneLevel.Mid, true, false);
+	public static Car Khamelion = new Car("Hijak Khamelion", "KHAMEL", 119500, new Model(VehicleHash.Khamelion), Location.ZoneLevel.Mid, true, false);
 	public static Car Komoda = new Car("Lampadati Komoda", "KOMODA", 197600, new Model(VehicleHash.Komoda), Location.ZoneLevel.Mid, true, false);
 	public static Car krieger = new Car("Benefactor Krieger", "krieger", 264000, new Model("krieger"), Location.ZoneLevel.Rich, true, true);
 	public static Car Kuruma = new Car("Karin Kuruma", "KURUMA", 92995, new Model(VehicleHash.Kuruma), Location.ZoneLevel.Mid, true, false);
@@ -255,7 +255,7 @@ public static class Cars
 	public static Car ParagonR = new Car("Enus Paragon R", "PARAGON", 168700, new Model(VehicleHash.Paragon), Location.ZoneLevel.Rich, true, false);
 	public static Car Patriot = new Car("Mammoth Patriot", "PATRIOT", 69000, new Model(VehicleHash.Patriot), Location.ZoneLevel.Mid, false, false);
 	public static Car PATRIOT3 = new Car("Mammoth Military Patriot", "PATRIOT3", 184650, new Model("PATRIOT3"), Location.ZoneLevel.Rich, true, true);
-	public static Car PCJ600 = new Car("Shitzu PCJ-600", "PCJ", 39000, new Model(VehicleHash.Pcj), Location.ZoneLevel.Mid, false, false);
+	public static Car PCJ600 = new Car("Shitzu PCJ-600", "PCJ", 39000, new Model(VehicleHash.PCJ), Location.ZoneLevel.Mid, false, false);
 	public static Car Penumbra = new Car("Maibatsu Penumbra", "PENUMBRA", 38000, new Model(VehicleHash.Penumbra), Location.ZoneLevel.Mid, false, false);
 	/// <summary>
 	/// Raw hash for the model.
@@ -273,8 +273,8 @@ public static class Cars
 	public static Car PROTOTIPO = new Car("Grotti X80 Proto", "PROTOTIPO", 369000, new Model("PROTOTIPO"), Location.ZoneLevel.Rich, true, true);
 	public static Car Radius = new Car("Vapid Radius", "RADI", 42000, new Model(VehicleHash.Radi), Location.ZoneLevel.Mid, false, false);
 	public static Car Raiden = new Car("Coil Raiden", "RAIDEN", 250000, new Model(VehicleHash.Raiden), Location.ZoneLevel.Mid, true, false);
-    public static Car RapidGT = new Car("Dewbauchee Rapid GT", "RAPIDGT", 132000, new Model(VehicleHash.Rapidgt), Location.ZoneLevel.Poor, false, false);
-	public static Car RapidGT3 = new Car("Dewbauchee Rapid GT Classic", "RAPIDGT3", 193000, new Model(VehicleHash.Rapidgt3), Location.ZoneLevel.Rich, true, false);
+    public static Car RapidGT = new Car("Dewbauchee Rapid GT", "RAPIDGT", 132000, new Model(VehicleHash.RapidGT), Location.ZoneLevel.Poor, false, false);
+	public static Car RapidGT3 = new Car("Dewbauchee Rapid GT Classic", "RAPIDGT3", 193000, new Model(VehicleHash.RapidGT3), Location.ZoneLevel.Rich, true, false);
 	public static Car Reaper = new Car("Pegassi Reaper", "REAPER", 387100, new Model(VehicleHash.Reaper), Location.ZoneLevel.Rich, true, false);
 	public static Car ReblaGTS = new Car("Ubermacht Rebla GTS", "REBLA", 152200, new Model(VehicleHash.Rebla), Location.ZoneLevel.Rich, true, false);
 	public static Car REEVER = new Car("Western Reever", "REEVER", 42750, new Model(VehicleHash.Reever), Location.ZoneLevel.Mid, true, false);
@@ -286,7 +286,7 @@ public static class Cars
 	/// resolved only from "BTYPE".
 	/// </summary>
 	public static Car ROOSEVELT = new Car("Albany Roosevelt", "ROOSEVELT", 260000, new Model("BTYPE"), Location.ZoneLevel.Rich, true, true);
-	public static Car RT3000 = new Car("Dinka RT3000", "RT3000", 101000, new Model(VehicleHash.Rt3000), Location.ZoneLevel.Mid, true, false);
+	public static Car RT3000 = new Car("Dinka RT3000", "RT3000", 101000, new Model(VehicleHash.RT3000), Location.ZoneLevel.Mid, true, false);
     public static Car Ruffian = new Car("Pegassi Ruffian", "RUFFIAN", 62000, new Model(VehicleHash.Ruffian), Location.ZoneLevel.Mid, false, false);
     public static Car Ruiner = new Car("Imponte Ruiner", "RUINER", 31000, new Model(VehicleHash.Ruiner), Location.ZoneLevel.Poor, false, false);
 	/// <summary>
@@ -294,9 +294,9 @@ public static class Cars
 	/// against "SABREGT") and model.
 	/// </summary>
 	public static Car SABREGT2 = new Car("Declasse Sabre Turbo", "SABREGT2", 135000, new Model("SABREGT2"), Location.ZoneLevel.Mid, true, true);
-	public static Car SabreTurbo = new Car("Declasse Sabre Turbo", "SABREGT", 80000, new Model(VehicleHash.Sabregt), Location.ZoneLevel.Poor, false, false);
+	public static Car SabreTurbo = new Car("Declasse Sabre Turbo", "SABREGT", 80000, new Model(VehicleHash.SabreGT), Location.ZoneLevel.Poor, false, false);
 	public static Car Sanchez = new Car("Maibatsu Sanchez", "SANCHEZ01", 29000, new Model(VehicleHash.Sanchez), Location.ZoneLevel.Mid, false, false);
-	public static Car SC1 = new Car("Ubermacht SC1", "SC1", 329000, new Model(VehicleHash.Sc1), Location.ZoneLevel.Rich, true, false);
+	public static Car SC1 = new Car("Ubermacht SC1", "SC1", 329000, new Model(VehicleHash.SC1), Location.ZoneLevel.Rich, true, false);
 	public static Car Schafter = new Car("Benefactor Schafter", "SCHAFTER", 75000, new Model(VehicleHash.Schafter2), Location.ZoneLevel.Mid, false, false);
 	public static Car Schafter3 = new Car("Benefactor Schafter V12", "SCHAFTER3", 119000, new Model(VehicleHash.Schafter3), Location.ZoneLevel.Mid, true, false);
 	public static Car Schafter4 = new Car("Benefactor Schafter LWB", "SCHAFTER4", 208000, new Model(VehicleHash.Schafter4), Location.ZoneLevel.Rich, true, false);
@@ -375,14 +375,14 @@ public static class Cars
 	public static Car VISIONE = new Car("Grotti Visione", "VISIONE", 333000, new Model("VISIONE"), Location.ZoneLevel.Rich, true, true);
 	public static Car Voltic = new Car("Coil Voltic", "VOLTIC", 187000, new Model(VehicleHash.Voltic), Location.ZoneLevel.Rich, false, false);
 	public static Car Voodoo = new Car("Declasse Voodoo", "VOODOO2", 29000, new Model(VehicleHash.Voodoo2), Location.ZoneLevel.Poor, false, false);
-	public static Car VSTR = new Car("Albany V-STR", "VSTR", 168700, new Model(VehicleHash.Vstr), Location.ZoneLevel.Rich, true, false);
+	public static Car VSTR = new Car("Albany V-STR", "VSTR", 168700, new Model(VehicleHash.VStr), Location.ZoneLevel.Rich, true, false);
 	public static Car Warrener = new Car("Vulcar Warrener", "WARRENER", 58000, new Model(VehicleHash.Warrener), Location.ZoneLevel.Poor, false, false);
 	public static Car WARRENER2 = new Car("Vulcar Warrener HKR", "WARRENER2", 62000, new Model(VehicleHash.Warrener2), Location.ZoneLevel.Poor, true, false);
 	public static Car WEEVIL = new Car("BF Weevil", "WEEVIL", 71700, new Model(VehicleHash.Weevil), Location.ZoneLevel.Mid, true, false);
 	public static Car WINDSOR = new Car("Enus Windsor", "WINDSOR", 298500, new Model(VehicleHash.Windsor), Location.ZoneLevel.Rich, true, true);
 	public static Car WINKY = new Car("Vapid Winky", "winky", 62700, new Model(VehicleHash.Winky), Location.ZoneLevel.Poor, true, false);
-	public static Car XA21 = new Car("Ocelot XA-21", "XA21", 318550, new Model(VehicleHash.Xa21), Location.ZoneLevel.Rich, true, false);
-	public static Car XLS = new Car("Benefactor XLS", "XLS", 192000, new Model(VehicleHash.Xls), Location.ZoneLevel.Rich, true, false);
+	public static Car XA21 = new Car("Ocelot XA-21", "XA21", 318550, new Model(VehicleHash.XA21), Location.ZoneLevel.Rich, true, false);
+	public static Car XLS = new Car("Benefactor XLS", "XLS", 192000, new Model(VehicleHash.XLS), Location.ZoneLevel.Rich, true, false);
 	/// <summary>
 	/// Same display name as XLS above, but with a different code, model, price and tier (Mid
 	/// instead of Rich).
@@ -393,10 +393,10 @@ public static class Cars
 	public static Car Zion = new Car("Ubermacht Zion", "ZION", 70000, new Model(VehicleHash.Zion), Location.ZoneLevel.Mid, false, false);
 	public static Car Zion2 = new Car("Ubermacht Zion Cabrio", "ZION2", 75000, new Model(VehicleHash.Zion2), Location.ZoneLevel.Mid, false, false);
 	public static Car ZionClassic = new Car("Zion Classic", "zion3", 48600, new Model(VehicleHash.Zion3), Location.ZoneLevel.Poor, true, false);
-	public static Car ZombieBobber = new Car("WMC Zombie Bobber", "ZOMBIEA", 53000, new Model(VehicleHash.Zombiea), Location.ZoneLevel.Mid, true, false);
-	public static Car ZombieChopper = new Car("WMC Zombie Chopper", "ZOMBIEB", 55000, new Model(VehicleHash.Zombieb), Location.ZoneLevel.Mid, true, false);
+	public static Car ZombieBobber = new Car("WMC Zombie Bobber", "ZOMBIEA", 53000, new Model(VehicleHash.ZombieA), Location.ZoneLevel.Mid, true, false);
+	public static Car ZombieChopper = new Car("WMC Zombie Chopper", "ZOMBIEB", 55000, new Model(VehicleHash.ZombieB), Location.ZoneLevel.Mid, true, false);
 	public static Car Zorrusso = new Car("Pegassi Zorrusso", "ZORRUSSO", 352500, new Model(VehicleHash.Zorrusso), Location.ZoneLevel.Rich, true, false);
-	public static Car ZR350 = new Car("Annis ZR350", "ZR350", 71250, new Model(VehicleHash.Zr350), Location.ZoneLevel.Mid, true, false);
+	public static Car ZR350 = new Car("Annis ZR350", "ZR350", 71250, new Model(VehicleHash.ZR350), Location.ZoneLevel.Mid, true, false);
 	/// <summary>
 	/// At 398800, the highest export price in the catalogue. The lowest is Faggio at 13000.
 	/// </summary>

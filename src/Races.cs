@@ -8,7 +8,6 @@ using GTA;
 using GTA.Native;
 using GTA.UI;
 using GTA.Math;
-using static ExportGarage.Util;
 
 
 /// <summary>

@@ -407,7 +407,7 @@ namespace VehicleMission
 			        task.AddTask.LeaveVehicle((LeaveVehicleFlags)131072);
 			        task.AddTask.Pause(1000);
 			        task.AddTask.FollowNavMeshTo(GetCoordsInDistance(VEM.missionScenarioVehicles[0].Position, 3f),
-			            null, -1, 0.25f, FollowNavMeshFlags.None, 40000f);
+			            null, -1, 0.25f, FollowNavMeshFlags.Default, 40000f);
 			        task.AddTask.UseMobilePhone(2500);
 			        task.AddTask.PlayAnimation("amb@world_human_aa_smoke@male@base", "base");
 			        task.AddTask.PlayAnimation("amb@world_human_aa_smoke@male@idle_a", "idle_a");

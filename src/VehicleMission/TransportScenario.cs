@@ -823,13 +823,13 @@ namespace VehicleMission
                 // is empty or already his. Otherwise any nearby vehicle from GetEmptyVehicle is
                 // used, or failing that he walks to the escort car.
                 if (VEM.missionScenarioVehicles[1] != null && VEM.missionScenarioPeds[1].IsInRange(VEM.missionScenarioVehicles[1].Position, 12) && (VEM.missionScenarioVehicles[1].Driver == null || VEM.missionScenarioVehicles[1].Driver == VEM.missionScenarioPeds[1]))
-                    Sequence.AddTask.StartVehicleMission(VEM.missionScenarioVehicles[1], VEM.missionScenarioPeds[0], VehicleMissionType.EscortRear, 38f, EscortRearDrivingFlags, 14f);
+                    Sequence.AddTask.StartVehicleMission(VEM.missionScenarioVehicles[1], VEM.missionScenarioPeds[0], VehicleMissionType.EscortRear, 38f, EscortRearDrivingFlags, 14f, -1f);
                 else
                 {
                     // GetEmptyVehicle is called twice. It only reads nearby vehicles, and both
                     // calls see the same world within one tick.
                     if (GetEmptyVehicle(VEM.missionScenarioPeds[1]) != null)
-                        Sequence.AddTask.StartVehicleMission(GetEmptyVehicle(VEM.missionScenarioPeds[1]), VEM.missionScenarioPeds[0], VehicleMissionType.EscortRear, 38f, EscortRearDrivingFlags, 14f);
+                        Sequence.AddTask.StartVehicleMission(GetEmptyVehicle(VEM.missionScenarioPeds[1]), VEM.missionScenarioPeds[0], VehicleMissionType.EscortRear, 38f, EscortRearDrivingFlags, 14f, -1f);
                     else if (VEM.missionScenarioVehicles[1] != null)
                         Sequence.AddTask.EnterVehicle(VEM.missionScenarioVehicles[1], VehicleSeat.Any, -1, 10f);
                 }

@@ -430,7 +430,7 @@ namespace VehicleMission
             pursuitSpawned = true;
 
             // Vehicle model
-            Model pursuitModel = new Model((VehicleHash)(-394074634));
+            Model pursuitModel = new Model(-394074634);
             pursuitModel.Request();
             while (!pursuitModel.IsLoaded) Script.Yield();
 

@@ -509,7 +509,7 @@ namespace VehicleMission
 
 		public void DrawNotificationVlad(string topic, string message)
 		{
-			Notification.PostMessageText(message, new GTA.Graphics.TextureAsset("CHAR_JIMMY_BOSTON", "CHAR_JIMMY_BOSTON"), false, FeedTextIcon.None, "Vlad", topic);
+			Notification.PostMessageText(message, new GTA.Graphics.TextureAsset("CHAR_JIMMY_BOSTON", "CHAR_JIMMY_BOSTON"), false, FeedTextIcon.Blank, "Vlad", topic);
 		}
 
 		private void CreateContact()
@@ -670,7 +670,7 @@ namespace VehicleMission
 				arg = (scriptLanguage == 0) ? "Transport" : "Transportowany";
 				break;
 			case Location.ScenarioType.Race:
-				arg = (scriptLanguage == 0) ? ((RaceScenario.race.type == RaceScenario.RaceType.DragRace) ? "Drag race" : "Drift") : ((RaceScenario.race.type == RaceScenario.RaceType.DragRace) ? "Wyścig" : "Drift");
+				arg = (scriptLanguage == 0) ? ((RaceScenario.race.type == Race.RaceType.Drag) ? "Drag race" : "Drift") : ((RaceScenario.race.type == Race.RaceType.Drag) ? "Wyścig" : "Drift");
 				break;
 			default:
 				arg = "???";

@@ -198,8 +198,8 @@ namespace VehicleMission
             // sequence.
             TaskSequence driveTask = new TaskSequence();
             driveTask.AddTask.ClearAll();
-            driveTask.AddTask.DriveTo(missionTargetVehicle, GetNextPositionOnStreet(driveScenarioLocation, RND.Next(100, 200)), 20, VehicleDrivingFlags.FollowTraffic | VehicleDrivingFlags.TakeShortestPath | VehicleDrivingFlags.AvoidEmptyVehicles, 13f);
-            driveTask.AddTask.DriveTo(missionTargetVehicle, driveScenarioLocation, 20, VehicleDrivingFlags.FollowTraffic | VehicleDrivingFlags.TakeShortestPath | VehicleDrivingFlags.AvoidEmptyVehicles, 13f);
+            driveTask.AddTask.DriveTo(missionTargetVehicle, GetNextPositionOnStreet(driveScenarioLocation, RND.Next(100, 200)), 20, VehicleDrivingFlags.FollowTraffic | VehicleDrivingFlags.UseShortCutLinks | VehicleDrivingFlags.AvoidEmptyVehicles, 13f);
+            driveTask.AddTask.DriveTo(missionTargetVehicle, driveScenarioLocation, 20, VehicleDrivingFlags.FollowTraffic | VehicleDrivingFlags.UseShortCutLinks | VehicleDrivingFlags.AvoidEmptyVehicles, 13f);
             driveTask.AddTask.Pause(1);
             driveTask.Close();
             missionScenarioPeds[0].Task.PerformSequence(driveTask);

@@ -54,7 +54,6 @@ namespace VehicleMission
         /// </summary>
         Car[] wantedCars = new Car[6];
         int wantedCarIndex;
-        enum DeliveryStage { LookingForCar, CarDelivered };
         DeliveryStage MinigameStage;
         bool isPlayerInWantedCar = false;
         bool isVehicleDelivered = false;

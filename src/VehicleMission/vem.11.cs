@@ -43,7 +43,7 @@ public partial class VEM : Script {
                 for (int i = 0; i < missionScenarioPeds.Length; i++) {
                     if (missionScenarioPeds[i] != null && missionScenarioPeds[i].Exists() && !missionScenarioPeds[i].IsDead) {
                         missionScenarioPeds[i].Task.ClearAllImmediately();
-                        missionScenarioPeds[i].Task.Combat(playerPed, TaskCombatFlags.AlwaysFlee, TaskThreatResponseFlags.CanFightArmedPedsWhenNotArmed);
+                        missionScenarioPeds[i].Task.Combat(playerPed, TaskCombatFlags.None, TaskThreatResponseFlags.CanFightArmedPedsWhenNotArmed);
                     }
                 }
             } else {
@@ -140,7 +140,7 @@ public partial class VEM : Script {
 				}
 
                 Vehicle currentVeh = playerPed.CurrentVehicle;
-                bool isInTowtruck = currentVeh != null && (currentVeh.Model == VehicleHash.Towtruck || currentVeh.Model == VehicleHash.Towtruck2);
+                bool isInTowtruck = currentVeh != null && (currentVeh.Model == VehicleHash.TowTruck || currentVeh.Model == VehicleHash.TowTruck2);
 				if (isInTowtruck) {
 					if (currentVeh.TowedVehicle != missionTargetVehicle && targetDistance < 100f && playerTargetDistance < 15f) {
 						Screen.ShowHelpTextThisFrame((scriptLanguage == 0) ? "Reverse into the ~y~vehicle ~w~and lower the crane to hook it up." : "Podjedź tyłem do ~y~pojazdu ~w~i opuść hak, aby go zahaczyć.", false);
