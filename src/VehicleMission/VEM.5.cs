@@ -419,7 +419,9 @@ namespace VehicleMission
 			for (int slot = 0; slot < 5; slot++)
 			{
 				string key = "wantedCar" + slot.ToString();
-				int savedIndex = Settings.GetValue<int>("WantedCars", key, 0);
+				int savedIndex = Settings.GetValue<int>("WantedCars", key, -1);
+				// A slot with no saved index stays empty, so FillWantedCarList picks a car for it.
+				if (savedIndex < 0) continue;
 				// An index that is out of range is clamped to the last car and written back.
 				// Settings is not saved here, so the clamped value lasts on disk only once a later
 				// Save runs.

@@ -29,7 +29,7 @@ namespace ScriptHost
 
 		/// <summary>Loads the mod and creates its scripts as the script hook does. With capture on,
 		/// what is printed is kept for Run to return instead of going to the console.</summary>
-		public void Start(string modPath, string language, bool capture)
+		public string Start(string modPath, string language, bool capture)
 		{
 			if (capture) Output.Writer = captured = new StringWriter();
 			if (language != null) Game.Language = (Language)Enum.Parse(typeof(Language), language, true);
@@ -37,6 +37,8 @@ namespace ScriptHost
 			Assembly mod = Assembly.LoadFrom(modPath);
 			foreach (Type type in mod.GetTypes().Where(t => t.IsSubclassOf(typeof(Script)) && !t.IsAbstract))
 				scripts.Add(new ScriptThread(type));
+			Print("host", "scripts " + string.Join(" ", scripts.Select(s => s.Script?.GetType().Name)));
+			return Run("");
 		}
 
 		public override object InitializeLifetimeService() => null;

@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using System.Linq;
+using ScriptHost;
+
+namespace VehicleMission.Tests
+{
+	/// <summary>A fresh game: the mod loaded by the start's own loader in an AppDomain of its own
+	/// (fresh statics), with VehicleMission.ini written anew; commands go through its runner.</summary>
+	public sealed class Session : IDisposable
+	{
+		public static readonly string Dir = Path.GetDirectoryName(typeof(Session).Assembly.Location);
+		public static readonly string Ini = Path.Combine(Dir, "VehicleMission.ini");
+		readonly AppDomain domain;
+		readonly Host host;
+
+		public Session(string ini = "", string language = null, bool keepIni = false)
+		{
+			if (!keepIni) File.WriteAllText(Ini, ini);
+			domain = AppDomain.CreateDomain("game" + Guid.NewGuid(), null, new AppDomainSetup { ApplicationBase = Dir });
+			host = (Host)domain.CreateInstanceFromAndUnwrap(Path.Combine(Dir, "ScriptHost.exe"), "ScriptHost.Host");
+			Start = host.Start(Path.Combine(Dir, "VehicleMission.dll"), language, true);
+		}
+
+		public string Start { get; }
+
+		/// <summary>Runs the command lines; returns what the player saw.</summary>
+		public string Run(params string[] lines) => string.Concat(lines.Select(host.Run));
+
+		public static string IniText => File.ReadAllText(Ini);
+
+		public void Dispose()
+		{
+			try { host.Run("quit"); } catch (Exception) { }
+			AppDomain.Unload(domain);
+		}
+	}
+}
