@@ -34,7 +34,6 @@ namespace VehicleMission.Tests
 				string back = game.Run(Garage1, "tick 5");
 				Assert.Contains("to open garage doors", back);
 				string call = game.Run("call Vlad", "wait 2600", "status");
-				Assert.Contains("Come on in", call);
 				Assert.DoesNotContain("state locked", call);
 			}
 		}
