@@ -145,7 +145,7 @@ namespace VehicleMission
                 for (int attempts = 0; attempts < 20; attempts++)  // pętla losująca pojazd
                 {
                     int randomIndex = RND.Next(0, 5);
-                    if (wantedCars[randomIndex] != null && wantedCars[randomIndex].ZoneType.ToString() == currentGameDistrict)
+                    if (wantedCars[randomIndex] != null && vehiclesByZone.Contains(wantedCars[randomIndex]))
                     {
                         vladsVehicleIndex = randomIndex;
                         break;
@@ -153,7 +153,7 @@ namespace VehicleMission
                 }
                 if (vladsVehicleIndex == -1) return;
 
-                if (wantedCars[vladsVehicleIndex].ZoneType.ToString() != currentGameDistrict)  // nie powinno się zdarzyć
+                if (!vehiclesByZone.Contains(wantedCars[vladsVehicleIndex]))  // nie powinno się zdarzyć
                 {
                     if (debugMode) Notification.PostTicker("~o~Brak pojazdów z tej dzielnicy.", false, false);
                 }
@@ -228,7 +228,7 @@ namespace VehicleMission
                 for (int attempts = 0; attempts < 20; attempts++)//losowanie indeksu pojazdu z bieżącej dzielnicy
                 {
                     int randomIndex = RND.Next(0, 5);
-                    if (wantedCars[randomIndex] != null && wantedCars[randomIndex].ZoneType.ToString() == currentGameDistrict)
+                    if (wantedCars[randomIndex] != null && vehiclesByZone.Contains(wantedCars[randomIndex]))
                     {
                         vladsVehicleIndex = randomIndex;
                         break;
@@ -236,7 +236,7 @@ namespace VehicleMission
                 }
                 if (vladsVehicleIndex == -1) return;
 
-                if (wantedCars[vladsVehicleIndex].ZoneType.ToString() != currentGameDistrict)  // nie powinno się zdarzyć
+                if (!vehiclesByZone.Contains(wantedCars[vladsVehicleIndex]))  // nie powinno się zdarzyć
                 {
                     if (debugMode) Notification.PostTicker("~o~Brak pojazdów z tej dzielnicy.", false, false);
                 }
@@ -302,7 +302,7 @@ namespace VehicleMission
         public string GetZoneTypeFromZoneName()
         {
             // The zone is matched by display name. An unmatched zone returns "Unknown", which
-            // never equals a car's ZoneType, so FindHelper spawns nothing there.
+            // GetVehiclesByZoneType treats as Mid.
             Zone zone = Zones.ZoneList.Find(x => x.Name == World.GetZoneDisplayName(playerPed.Position));
             if (zone == null) return "Unknown";
             switch (zone.DistrictName)

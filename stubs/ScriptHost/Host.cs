@@ -189,7 +189,7 @@ namespace ScriptHost
 			foreach (var d in GTA.Native.Natives.Doors)
 				Print("door", string.Format(CultureInfo.InvariantCulture, "{0} at {1} state {2}", (uint)d.Key, d.Value.Position, d.Value.State == 1 ? "locked" : d.Value.State == 0 ? "open" : "unset"));
 			foreach (Entity e in World.Entities)
-				Print("entity", string.Format(CultureInfo.InvariantCulture, "#{0} {1} {2} at {3}{4}", e.Handle, e.GetType().Name, e is Vehicle ve ? ve.DisplayName : e.Model.ToString(), e.Position, e.IsPersistent ? " mission" : ""));
+				Print("entity", string.Format(CultureInfo.InvariantCulture, "#{0} {1} {2} at {3}{4}", e.Handle, e.GetType().Name, e is Vehicle ve ? ve.DisplayName + " " + ve.LockStatus : e.Model.ToString(), e.Position, e.IsPersistent ? " mission" : ""));
 		}
 	}
 
