@@ -650,8 +650,10 @@ namespace VehicleMission
             if (playerPed.CurrentVehicle != missionTargetVehicle) return;
             if (missionTargetConfirmed) return;
 
-            bool isParkingPoliceReaction = missionLocation.Scenario == Location.ScenarioType.Parking &&
+            // The police roll is made once per theft, not on every check while Vlad's call rings.
+            bool isParkingPoliceReaction = !parkingPoliceRolled && missionLocation.Scenario == Location.ScenarioType.Parking &&
                 RND.Next(0, 100) > 90 && World.GetNearbyPeds(playerPed.Position, 10f).Length <= 1; //Ignore car thieves 10% of all cases
+            parkingPoliceRolled = true;
 
             bool isProtectTarget = missionLocation.Scenario == Location.ScenarioType.Protect;
 

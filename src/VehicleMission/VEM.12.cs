@@ -579,6 +579,7 @@ namespace VehicleMission
             missionTargetFound = false;
             missionTargetVehiclePlate = "";
             missionTargetConfirmed = false;
+            parkingPoliceRolled = false;
             missionScenarioStarted = false;
             missionTargetParked = false;
             playerAsTarget = false;

@@ -138,6 +138,7 @@ namespace VehicleMission
         string missionStartCharacter;
         bool missionTargetFound = false;
         bool missionTargetConfirmed = false;
+        bool parkingPoliceRolled = false;
         bool missionTargetParked = false;
         Vector3 driveScenarioLocation = new Vector3(0f, 0f, 0f);
         public static Blip missionBlip;

@@ -244,6 +244,8 @@ namespace GTA
 		internal Vehicle(Model model, Vector3 position, float heading) : base(model, position, heading)
 		{
 			Mods = new VehicleModCollection();
+			Random r = World.Random;
+			Mods.LicensePlate = r.Next(10, 100) + new string(new[] { (char)r.Next('A', 'Z' + 1), (char)r.Next('A', 'Z' + 1), (char)r.Next('A', 'Z' + 1) }) + r.Next(100, 1000);
 			Health = 1000; MaxHealth = 1000;
 		}
 

@@ -1,5 +1,6 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.Native: the natives the mod calls by name. Their values
-// are the stand-in's own; the stand-in answers them in Function.Call (see Natives.cs).
+// are the stand-in's own (CREATE_RANDOM_PED_AS_DRIVER has the game's, as the mod also calls it by
+// number); the stand-in answers them in Function.Call (see Native.cs).
 namespace GTA.Native
 {
 	public enum Hash : ulong
@@ -8,7 +9,7 @@ namespace GTA.Native
 		ADD_TO_CLOCK_TIME,
 		CLEAR_ALL_HELP_MESSAGES,
 		CLEAR_GPS_MULTI_ROUTE,
-		CREATE_RANDOM_PED_AS_DRIVER,
+		CREATE_RANDOM_PED_AS_DRIVER = 0x9B62392B474F44A0,
 		DELETE_CHECKPOINT,
 		DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE,
 		DOOR_SYSTEM_SET_DOOR_STATE,

@@ -13,6 +13,7 @@ namespace GTA
 	public static class World
 	{
 		internal static int NextHandle = 1;
+		internal static readonly Random Random = new Random();
 		internal static readonly List<Entity> Entities = new List<Entity>();
 		internal static readonly List<Blip> Blips = new List<Blip>();
 		internal static readonly List<Camera> Cameras = new List<Camera>();

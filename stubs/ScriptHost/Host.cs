@@ -47,7 +47,7 @@ namespace ScriptHost
 		public string Run(string line)
 		{
 			try { Command(line.Trim().Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)); }
-			catch (Exception e) when (!(e is ScriptErrorException)) { Print("host", "error: " + e.Message); }
+			catch (Exception e) { Print("host", "error: " + e.Message); }
 			if (captured == null) return "";
 			string text = captured.ToString();
 			captured.GetStringBuilder().Clear();
@@ -142,8 +142,6 @@ namespace ScriptHost
 					break;
 				default: Print("host", "unknown command " + c[0]); break;
 			}
-			foreach (ScriptThread s in scripts)
-				if (s.Error != null) throw new ScriptErrorException(s.Error);
 		}
 
 		static Keys ParseKey(string name) => (Keys)Enum.Parse(typeof(Keys), name, true);
@@ -193,13 +191,6 @@ namespace ScriptHost
 		}
 	}
 
-	[Serializable]
-	public sealed class ScriptErrorException : Exception
-	{
-		public ScriptErrorException(Exception inner) : base(inner.GetType().Name + ": " + inner.Message + "\n" + inner.StackTrace) { }
-		ScriptErrorException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
-	}
-
 	static class Program
 	{
 		static int Main(string[] args)
@@ -215,17 +206,9 @@ namespace ScriptHost
 			var host = new Host();
 			host.Start(mod, language, false);
 			TextReader input = commands != null ? new StreamReader(commands) : Console.In;
-			try
-			{
-				string line;
-				while (!host.Quit && (line = input.ReadLine()) != null) host.Run(line);
-				if (!host.Quit) host.Run("quit");
-			}
-			catch (ScriptErrorException e)
-			{
-				Console.WriteLine("[error] " + e.Message);
-				return 1;
-			}
+			string line;
+			while (!host.Quit && (line = input.ReadLine()) != null) host.Run(line);
+			if (!host.Quit) host.Run("quit");
 			return 0;
 		}
 	}

@@ -24,8 +24,14 @@ namespace VehicleMission.Tests
 
 		public string Start { get; }
 
-		/// <summary>Runs the command lines; returns what the player saw.</summary>
-		public string Run(params string[] lines) => string.Concat(lines.Select(host.Run));
+		/// <summary>Runs the command lines; returns what the player saw. A script that failed
+		/// (the script hook prints it and stops that script) fails the test.</summary>
+		public string Run(params string[] lines)
+		{
+			string seen = string.Concat(lines.Select(host.Run));
+			if (seen.Contains("[error] ")) throw new InvalidOperationException(seen);
+			return seen;
+		}
 
 		public static string IniText => File.ReadAllText(Ini);
 
