@@ -61,7 +61,8 @@ namespace VehicleMission.Tests
 			{
 				StartScenario(game, "Parking");
 				string status = game.Run("status");
-				Assert.Contains("Vehicle parked", game.Run("goto " + At(status, "BigCircle 66"), "spawn ASEA " + At(status, "BigCircle 66", 20), "tick 30"));
+				Assert.Contains("Status: Parked", game.Run("goto " + At(status, "BigCircle 66"), "tick 5", "call Vlad", "wait 2600"));
+				Assert.Contains("Vehicle parked", game.Run("spawn ASEA " + At(status, "BigCircle 66", 20), "tick 30"));
 				Assert.DoesNotContain("ASEA", game.Run("status"));
 				game.Run("goto " + At(game.Run("status"), Target, 3, Mission), "enter", "wait 2600");
 				AssertPaidWithBonus(DeliverTarget(game));
@@ -153,6 +154,20 @@ namespace VehicleMission.Tests
 				Assert.Contains("| Wanted Vehicles |", game.Run("tick 3", "call Vlad", "wait 2600"));
 			using (var game = new Session(Ready + "[Data]\ndeliveriesCompletedFranklin=3\n[Settings]\nDeliveriesToUnlockMissions=3\n"))
 				Assert.Contains("| Special delivery |", game.Run("tick 3", "call Vlad", "wait 2600"));
+		}
+
+		[Fact]
+		public void EndedMissionWaitsItsCooldownAndASwitchedCharacterEndsOne()
+		{
+			using (var game = new Session(Ready + "[Data]\ndeliveriesCompletedFranklin=4\n[Settings]\nDeliveriesToUnlockMissions=3\nMissionCooldownInGameMinutes=10\n"))
+			{
+				game.Run("tick 3", "call Vlad", "wait 2600", "key Pause+Scroll", "key NumPad1");
+				Assert.DoesNotContain("Work to do", game.Run("wait 16000"));
+				Assert.Contains("| Work to do |", game.Run("wait 6000"));
+				game.Run("call Vlad", "wait 2600");
+				Assert.Contains("Character changed, mission deleted", game.Run("player trevor", "tick 3"));
+				Assert.DoesNotMatch("Vehicle .*" + Mission, game.Run("status"));
+			}
 		}
 
 		[Fact]
