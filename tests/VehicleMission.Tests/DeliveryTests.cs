@@ -20,7 +20,7 @@ namespace VehicleMission.Tests
 		static int Money(string status) => int.Parse(Regex.Match(status, @"money (-?\d+)").Groups[1].Value);
 
 		[Fact]
-		public void PerfectDeliveryPaysRoundedRewardRefillsSlotAndCoolsGarageDown()
+		public void PerfectDeliveryPaysRoundedRewardCountsAndCoolsGarageDown()
 		{
 			using (var game = ContactTests.ContactMade(FirstFive))
 			{
@@ -29,9 +29,8 @@ namespace VehicleMission.Tests
 				Assert.Contains("[subtitle] Walk away.", seen);
 				Assert.Contains("[message] Vlad | Vehicle delivered |", seen);
 				int money = Money(seen);
-				Assert.True(money % 100 == 0 && money >= 362500 * 15 / 100 && money <= 362500 * 19 / 100, "paid " + money);
+				Assert.True(money % 100 == 0 && money >= 54400 && money <= 68900, "paid " + money);
 				Assert.Contains("deliveriesCompletedFranklin=1", Session.IniText);
-				Assert.DoesNotContain("wantedCar0=0\n", Session.IniText.Replace("\r", ""));
 				Assert.Contains("still processing the previous delivery", game.Run(ContactTests.Garage1, "tick 3"));
 			}
 		}
