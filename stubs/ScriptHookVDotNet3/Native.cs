@@ -130,6 +130,9 @@ namespace GTA.Native
 				case Hash.SET_BLIP_COLOUR: if (a[0].Value is Blip b2) b2.Color = (BlipColor)I(a[1]); return null;
 				case Hash.SET_BLIP_SCALE: if (a[0].Value is Blip b3) b3.Scale = F(a[1]); return null;
 				case Hash.SET_BLIP_AS_SHORT_RANGE: if (a[0].Value is Blip b4) b4.IsShortRange = B(a[1]); return null;
+				case Hash.IS_ENTITY_TOUCHING_ENTITY:
+					// Touching: the two stand within 3 m of each other, the space check's extent.
+					return E(a[0]) is Entity t1 && E(a[1]) is Entity t2 && t1 != t2 && t1.Position.DistanceTo(t2.Position) < 3f;
 			}
 			// The space check: free when nothing but the entity itself stands within 3 m of the point.
 			if ((ulong)hash == 0x51F30DB60626A20E)
