@@ -24,10 +24,11 @@ namespace iFruitAddon2
 		public event ContactAnsweredEvent Answered;
 		int answerAt = -1;
 
-		/// <summary>Dials the contact; it answers DialTimeout ms of game time later.</summary>
+		/// <summary>Dials the contact; it answers DialTimeout ms of game time later (a call already
+		/// ringing is not dialled anew).</summary>
 		public void Call()
 		{
-			if (Active) answerAt = Game.GameTime + DialTimeout;
+			if (Active && answerAt < 0) answerAt = Game.GameTime + DialTimeout;
 		}
 
 		internal void Update()
