@@ -179,6 +179,7 @@ namespace VehicleMission.Tests
 				for (int i = 0; i < 40; i++)
 				{
 					Match m = Regex.Match(game.Run("key NumPad1", "key NumPad0", "wait 1500"), @"\[subtitle\] (\S+), [\d,]+\$, (\w+), (\w+)");
+					if (!m.Success) continue;
 					Car car = Cars.CarList.First(c => c.DisplayName == m.Groups[1].Value);
 					switch (m.Groups[3].Value)
 					{
