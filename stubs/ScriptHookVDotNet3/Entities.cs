@@ -22,13 +22,10 @@ namespace GTA
 		public Model(PedHash hash) : this((int)hash) { }
 
 		public int Hash { get; }
-		public bool IsValid => true;
-		public bool IsInCdImage => true;
 		public bool IsLoaded => World.LoadedModels.Contains(Hash);
 		internal ModelInfo Info => ModelInfo.Get(Hash);
-		public bool IsVehicle => Info != null;
 		public bool IsCar => Info == null || Info.Kind == ModelKind.Car || Info.Kind == ModelKind.Big;
-		public bool IsBike => Info != null && (Info.Kind == ModelKind.Bike || Info.Kind == ModelKind.Motorcycle);
+		public bool IsBike => Info != null && Info.Kind == ModelKind.Motorcycle;
 		public bool IsMotorcycle => Info != null && Info.Kind == ModelKind.Motorcycle;
 		public bool IsBigVehicle => Info != null && Info.Kind == ModelKind.Big;
 
@@ -96,7 +93,6 @@ namespace GTA
 			get => attachedTo != null ? attachedTo.Position + attachedTo.RightVector * attachOffset.X + attachedTo.ForwardVector * attachOffset.Y + attachedTo.UpVector * attachOffset.Z : position0;
 			set { position0 = value; }
 		}
-		public Vector3 PositionNoOffset { get => Position; set => Position = value; }
 		public Vector3 Rotation { get; set; }
 		public float Heading
 		{
@@ -121,15 +117,12 @@ namespace GTA
 		public int Health { get; set; } = 200;
 		public int MaxHealth { get; set; } = 200;
 		public virtual bool IsDead => Health <= 0;
-		public bool IsAlive => !IsDead;
 		public bool IsPersistent { get; set; }
 		public bool IsVisible { get; set; } = true;
 		public bool IsPositionFrozen { get; set; }
 		public bool IsCollisionEnabled { get; set; } = true;
-		public bool IsInvincible { get; set; }
 		public bool IsOnScreen => false;
 		public bool IsInAir => false;
-		public bool IsInWater => false;
 		public int Opacity { get; set; } = 255;
 		public Entity Killer { get; internal set; }
 		public bool HasBeenDamagedBy(Entity entity) => false;
@@ -142,11 +135,6 @@ namespace GTA
 			return AttachedBlip;
 		}
 		public bool IsInRange(Vector3 position, float range) => Position.DistanceTo(position) < range;
-		public bool IsNearEntity(Entity entity, Vector3 bounds)
-		{
-			Vector3 d = entity.Position - Position;
-			return System.Math.Abs(d.X) <= bounds.X && System.Math.Abs(d.Y) <= bounds.Y && System.Math.Abs(d.Z) <= bounds.Z;
-		}
 		public void AttachTo(Entity entity, Vector3 position = default, Vector3 rotation = default)
 		{
 			attachedTo = entity;
@@ -162,7 +150,6 @@ namespace GTA
 		public bool IsAttached() => attachedTo != null;
 		public bool IsAttachedTo(Entity entity) => attachedTo == entity;
 
-		public Vector3 GetOffsetPosition(Vector3 offset) => Position + RightVector * offset.X + ForwardVector * offset.Y + UpVector * offset.Z;
 		public Vector3 FrontPosition => Position + ForwardVector * 2.5f;
 		public Vector3 RearPosition => Position - ForwardVector * 2.5f;
 		public Vector3 LeftPosition => Position - RightVector * 1f;
@@ -191,7 +178,6 @@ namespace GTA
 		public int Armor { get; set; }
 		public int Accuracy { get; set; }
 		public bool BlockPermanentEvents { get; set; }
-		public bool AlwaysKeepTask { get; set; }
 		public bool KeepTaskWhenMarkedAsNoLongerNeeded { get; set; }
 		public bool IsShooting => false;
 		public bool IsEnemy { get; set; }
@@ -212,8 +198,6 @@ namespace GTA
 		public Vehicle LastVehicle { get; internal set; }
 		public bool IsInVehicle() => CurrentVehicle != null;
 		public bool IsInVehicle(Vehicle vehicle) => vehicle != null && CurrentVehicle == vehicle;
-		public bool IsSittingInVehicle() => IsInVehicle();
-		public bool IsSittingInVehicle(Vehicle vehicle) => IsInVehicle(vehicle);
 
 		public void SetIntoVehicle(Vehicle vehicle, VehicleSeat seat)
 		{
@@ -237,7 +221,7 @@ namespace GTA
 		}
 	}
 
-	public enum ModelKind { Car, Big, Bike, Motorcycle }
+	public enum ModelKind { Car, Big, Motorcycle }
 
 	public sealed class Vehicle : Entity
 	{
@@ -255,9 +239,7 @@ namespace GTA
 		public bool IsEngineRunning { get; set; }
 		public float EngineHealth { get; set; } = 1000f;
 		public float BodyHealth { get; set; } = 1000f;
-		public float PetrolTankHealth { get; set; } = 1000f;
 		public override bool IsDead => EngineHealth <= -4000f || base.IsDead;
-		public bool IsDriveable => !IsDead;
 		public bool IsUndriveable { get; set; }
 		public bool IsUpsideDown => false;
 		public bool IsOnAllWheels => true;
@@ -266,9 +248,6 @@ namespace GTA
 		public bool IsHandbrakeForcedOn { get; set; }
 		public bool IsRadioEnabled { get; set; } = true;
 		public bool IsSirenActive { get; set; }
-		public bool IsStopped => Speed < 0.1f;
-		public bool NeedsToBeHotwired { get; set; }
-		public bool IsWanted { get; set; }
 		public string DisplayName => ModelInfo.DisplayName(Model);
 		public string LocalizedName => DisplayName;
 		public Vehicle TowedVehicle { get; set; }
@@ -276,9 +255,6 @@ namespace GTA
 		public Ped Driver => GetPedOnSeat(VehicleSeat.Driver);
 		public Ped GetPedOnSeat(VehicleSeat seat) => seats.TryGetValue(seat, out Ped p) ? p : null;
 		public bool IsSeatFree(VehicleSeat seat) => GetPedOnSeat(seat) == null;
-		public Ped[] Occupants => seats.Values.ToArray();
-		public Ped[] Passengers => seats.Where(s => s.Key != VehicleSeat.Driver).Select(s => s.Value).ToArray();
-		public int PassengerCount => Passengers.Length;
 		public int PassengerCapacity => 3;
 
 		public Ped CreatePedOnSeat(VehicleSeat seat, Model model)
@@ -303,15 +279,11 @@ namespace GTA
 		}
 
 		public bool PlaceOnGround() => true;
-		public void Repair() { EngineHealth = BodyHealth = 1000f; Health = MaxHealth; }
-		public void Explode() { EngineHealth = -4000f; }
 	}
 
 	public sealed class VehicleDoor
 	{
-		public bool IsOpen { get; private set; }
-		public void Open(bool loose = false, bool instantly = false) { IsOpen = true; }
-		public void Close(bool instantly = false) { IsOpen = false; }
+		public void Close(bool instantly = false) { }
 	}
 
 	public sealed class VehicleDoorCollection
@@ -334,7 +306,6 @@ namespace GTA
 		public VehicleWindowTint WindowTint { get; set; }
 		internal readonly HashSet<VehicleNeonLight> neons = new HashSet<VehicleNeonLight>();
 		public void SetNeonLightsOn(VehicleNeonLight light, bool on) { if (on) neons.Add(light); else neons.Remove(light); }
-		public bool IsNeonLightsOn(VehicleNeonLight light) => neons.Contains(light);
 		public void InstallModKit() { }
 	}
 
@@ -342,18 +313,15 @@ namespace GTA
 	{
 		internal Weapon(WeaponHash hash) { Hash = hash; }
 		public WeaponHash Hash { get; }
-		public int Ammo { get; set; }
 	}
 
 	public sealed class WeaponCollection
 	{
 		readonly Dictionary<WeaponHash, Weapon> weapons = new Dictionary<WeaponHash, Weapon>();
 		public Weapon Current { get; private set; } = new Weapon(WeaponHash.Unarmed);
-		public bool HasWeapon(WeaponHash hash) => weapons.ContainsKey(hash);
 		public Weapon Give(WeaponHash hash, int ammoCount, bool equipNow, bool isAmmoLoaded)
 		{
 			if (!weapons.TryGetValue(hash, out Weapon w)) weapons[hash] = w = new Weapon(hash);
-			w.Ammo += ammoCount;
 			if (equipNow) Current = w;
 			return w;
 		}
@@ -364,7 +332,6 @@ namespace GTA
 			Current = w;
 			return true;
 		}
-		public void RemoveAll() { weapons.Clear(); Current = new Weapon(WeaponHash.Unarmed); }
 	}
 
 	public sealed class RelationshipGroup

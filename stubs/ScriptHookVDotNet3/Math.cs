@@ -12,18 +12,14 @@ namespace GTA.Math
 
 		public static Vector3 Zero => new Vector3(0f, 0f, 0f);
 		public static Vector3 WorldUp => new Vector3(0f, 0f, 1f);
-		public static Vector3 WorldNorth => new Vector3(0f, 1f, 0f);
 		public static Vector3 WorldEast => new Vector3(1f, 0f, 0f);
 
 		public float Length() => (float)System.Math.Sqrt(X * X + Y * Y + Z * Z);
-		public float LengthSquared() => X * X + Y * Y + Z * Z;
 		public Vector3 Normalized
 		{
 			get { float l = Length(); return l == 0f ? Zero : new Vector3(X / l, Y / l, Z / l); }
 		}
-		public void Normalize() { this = Normalized; }
 		public float DistanceTo(Vector3 p) => (p - this).Length();
-		public float DistanceToSquared(Vector3 p) => (p - this).LengthSquared();
 		public float DistanceTo2D(Vector3 p) => (float)System.Math.Sqrt((p.X - X) * (p.X - X) + (p.Y - Y) * (p.Y - Y));
 		public float ToHeading() => (float)((System.Math.Atan2(X, -Y) + System.Math.PI) * (180.0 / System.Math.PI));
 		/// <summary>A point at the given distance in a random direction on the X/Y plane.</summary>
@@ -35,12 +31,8 @@ namespace GTA.Math
 
 		internal static readonly Random Random = new Random();
 
-		public static float Distance(Vector3 a, Vector3 b) => a.DistanceTo(b);
-		public static float DistanceSquared(Vector3 a, Vector3 b) => a.DistanceToSquared(b);
 		public static float Dot(Vector3 a, Vector3 b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
-		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * t;
-		public static Vector3 Normalize(Vector3 v) => v.Normalized;
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.X - b.X, a.Y - b.Y, a.Z - b.Z);

@@ -1,5 +1,5 @@
 // Stand-in for the game's data about the vehicle models the mod names: display name where it
-// differs from the model name, kind (car, big vehicle, bike, motorcycle), and the estimated top
+// differs from the model name, kind (car, big vehicle, motorcycle), and the estimated top
 // speed (m/s) and acceleration that GET_VEHICLE_MODEL_ESTIMATED_MAX_SPEED and
 // GET_VEHICLE_MODEL_ACCELERATION give. A model outside the table is a car with no data.
 using System.Collections.Generic;

@@ -73,7 +73,6 @@ namespace GTA.Native
 		static bool B(InputArgument a) => Convert.ToBoolean(a.Value);
 		static Entity E(InputArgument a) => a.Value as Entity ?? World.Entities.FirstOrDefault(x => x.Handle == Convert.ToInt32(a.Value));
 		static Vector3 V(InputArgument[] a, int i) => new Vector3(F(a[i]), F(a[i + 1]), F(a[i + 2]));
-		static Vector3 At(InputArgument[] a, int i) => a[i].Value is Vector3 v ? v : V(a, i);
 
 		internal static object Call(Hash hash, InputArgument[] a)
 		{

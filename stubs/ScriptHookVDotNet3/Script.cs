@@ -43,7 +43,6 @@ namespace GTA
 		readonly SemaphoreSlim go = new SemaphoreSlim(0), done = new SemaphoreSlim(0);
 		readonly Type type;
 		internal Script Script;
-		internal Exception Error;
 		internal readonly Queue<KeyEventArgs> Keys = new Queue<KeyEventArgs>();
 		internal volatile bool Aborting, Finished;
 		int resumeAt;
@@ -106,8 +105,8 @@ namespace GTA
 
 		void Fail(Exception e)
 		{
-			Error = e is System.Reflection.TargetInvocationException t && t.InnerException != null ? t.InnerException : e;
-			Output.Line("error", type.Name + ": " + Error);
+			Exception error = e is System.Reflection.TargetInvocationException t && t.InnerException != null ? t.InnerException : e;
+			Output.Line("error", type.Name + ": " + error);
 		}
 
 		internal void Abort()

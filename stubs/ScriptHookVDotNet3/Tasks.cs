@@ -54,9 +54,8 @@ namespace GTA
 		internal readonly System.Collections.Generic.List<string> Tasks = new System.Collections.Generic.List<string>();
 		public TaskSequence() { AddTask = new TaskInvoker(null, this); }
 		public TaskInvoker AddTask { get; }
-		public bool IsClosed { get; private set; }
 		public int Count => Tasks.Count;
-		public void Close(bool repeat = false) { IsClosed = true; }
+		public void Close(bool repeat = false) { }
 		public void Dispose() { }
 	}
 }
