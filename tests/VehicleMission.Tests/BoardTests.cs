@@ -78,7 +78,7 @@ namespace VehicleMission.Tests
 			using (var game = new Session("[Contacts]\ncontactCreatedFranklin=True\n" + DeliveryTests.FirstFive))
 			{
 				game.Run(ContactTests.Garage1, "tick 2");
-				((AppDomain)typeof(Session).GetField("domain", Private).GetValue(game)).DoCallBack(DrawWithThirdSlotEmpty);
+				game.Domain.DoCallBack(DrawWithThirdSlotEmpty);
 				var names = Cars.CarList.Take(5).Select(c => c.Name).ToList();
 				Assert.Equal(new[] { names[0], names[1], names[3], names[4], "", "$100", "$200", "$400", "$500", "" }, Walls(game.Run("tick")));
 			}

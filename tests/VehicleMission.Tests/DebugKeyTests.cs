@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using ScriptHost;
 using Xunit;
 
 namespace VehicleMission.Tests
@@ -92,16 +91,8 @@ namespace VehicleMission.Tests
 		[Fact]
 		public void TNoteUsesDotDecimalsUnderACommaCulture()
 		{
-			File.WriteAllText(Session.Ini, Contact);
-			var domain = AppDomain.CreateDomain("pl" + Guid.NewGuid(), null, new AppDomainSetup { ApplicationBase = Session.Dir });
-			try
-			{
-				domain.DoCallBack(() => CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("pl-PL"));
-				var host = (Host)domain.CreateInstanceFromAndUnwrap(Path.Combine(Session.Dir, "ScriptHost.exe"), "ScriptHost.Host");
-				host.Start(Path.Combine(Session.Dir, "VehicleMission.dll"), null, true);
-				foreach (string line in InAdder.Concat(new[] { "key T", "quit" })) host.Run(line);
-			}
-			finally { AppDomain.Unload(domain); }
+			using (var game = new Session(Contact, culture: "pl-PL"))
+				game.Run(InAdder.Concat(new[] { "key T" }).ToArray());
 			Assert.Matches(@"public static Location [a-z][0-8]{4} = new Location\(100\.25f, -200\.5f, 30\.75f, 91\.6f, Location\.ZoneLevel\.Poor, Location\.ScenarioType\.Transport\);", Session.IniText);
 		}
 

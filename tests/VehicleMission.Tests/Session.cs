@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using ScriptHost;
@@ -11,13 +12,18 @@ namespace VehicleMission.Tests
 	{
 		public static readonly string Dir = Path.GetDirectoryName(typeof(Session).Assembly.Location);
 		public static readonly string Ini = Path.Combine(Dir, "VehicleMission.ini");
-		readonly AppDomain domain;
 		readonly Host host;
 
-		public Session(string ini = "", string language = null, bool keepIni = false)
+		/// <summary>The game's own AppDomain, for a test that works inside it.</summary>
+		internal AppDomain Domain { get; }
+
+		/// <summary>With a culture, the game's threads use it (as a system set to that language).</summary>
+		public Session(string ini = "", string language = null, bool keepIni = false, string culture = null)
 		{
 			if (!keepIni) File.WriteAllText(Ini, ini);
-			domain = AppDomain.CreateDomain("game" + Guid.NewGuid(), null, new AppDomainSetup { ApplicationBase = Dir });
+			AppDomain domain = Domain = AppDomain.CreateDomain("game" + Guid.NewGuid(), null, new AppDomainSetup { ApplicationBase = Dir });
+			if (culture != null) domain.SetData("culture", culture);
+			if (culture != null) domain.DoCallBack(() => CultureInfo.DefaultThreadCurrentCulture = new CultureInfo((string)AppDomain.CurrentDomain.GetData("culture")));
 			host = (Host)domain.CreateInstanceFromAndUnwrap(Path.Combine(Dir, "ScriptHost.exe"), "ScriptHost.Host");
 			Start = host.Start(Path.Combine(Dir, "VehicleMission.dll"), language, true);
 		}
@@ -38,7 +44,7 @@ namespace VehicleMission.Tests
 		public void Dispose()
 		{
 			try { host.Run("quit"); } catch (Exception) { }
-			AppDomain.Unload(domain);
+			AppDomain.Unload(Domain);
 		}
 	}
 }
