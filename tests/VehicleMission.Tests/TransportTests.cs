@@ -9,14 +9,12 @@ namespace VehicleMission.Tests
 {
 	public class TransportTests
 	{
-		/// <summary>Franklin with the contact, in debug mode, starts and ends missions (NumPad0 /
-		/// NumPad1) until one is a Transport; gives the flatbed's position.</summary>
+		/// <summary>Franklin with the contact, in debug mode, starts missions until one is a
+		/// Transport; gives the flatbed's position.</summary>
 		static Session TransportMission(out Vector3 flatbed)
 		{
 			var game = ContactTests.ContactMade();
-			game.Run("key Pause+Scroll");
-			for (int i = 0; i < 100 && !game.Run("key NumPad0", "tick 10").Contains(", Transport"); i++)
-				game.Run("key NumPad1", "tick 2");
+			MissionTests.StartScenario(game, "Transport");
 			flatbed = Position(game.Run("status"), @"Vehicle FLATBED \w+ at ");
 			return game;
 		}
