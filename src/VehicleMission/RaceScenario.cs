@@ -1079,8 +1079,8 @@ namespace VehicleMission
 					Script.Wait(600);
 					if (race.type == Race.RaceType.Drag)
 					{
-						playerPed.CurrentVehicle.Position = race.startPoint;
-						playerPed.CurrentVehicle.Heading = race.heading;
+						playerPed.LastVehicle.Position = race.startPoint;
+						playerPed.LastVehicle.Heading = race.heading;
 						playerPed.Position = race.startPoint.Around(10f);
 						Ped pedToDrive = playerPed.LastVehicle.CreateRandomPedOnSeat(VehicleSeat.Driver);
 						pedToDrive.CanBeDraggedOutOfVehicle = false;
@@ -1100,9 +1100,9 @@ namespace VehicleMission
 					}
 					else if (race.type == Race.RaceType.Drift)
 					{
-						playerPed.CurrentVehicle.Position = VEM.missionScenarioVehicles[0].FrontPosition + VEM.missionScenarioVehicles[0].ForwardVector * 4.5f;
-						playerPed.CurrentVehicle.Heading = GetBestHeading(playerPed.CurrentVehicle, VEM.missionScenarioVehicles[0].FrontPosition + VEM.missionScenarioVehicles[0].ForwardVector * 4.5f + VEM.missionScenarioVehicles[0].RightVector * 10);
-						playerPed.Position = playerPed.CurrentVehicle.RightPosition + playerPed.CurrentVehicle.RightVector * -3.5f;
+						playerPed.LastVehicle.Position = VEM.missionScenarioVehicles[0].FrontPosition + VEM.missionScenarioVehicles[0].ForwardVector * 4.5f;
+						playerPed.LastVehicle.Heading = GetBestHeading(playerPed.LastVehicle, VEM.missionScenarioVehicles[0].FrontPosition + VEM.missionScenarioVehicles[0].ForwardVector * 4.5f + VEM.missionScenarioVehicles[0].RightVector * 10);
+						playerPed.Position = playerPed.LastVehicle.RightPosition + playerPed.LastVehicle.RightVector * -3.5f;
 						playerPed.LastVehicle.LockStatus = VehicleLockStatus.CannotBeTriedToEnter;
 						playerPed.LastVehicle.IsPersistent = false;
 						for (int p = 0; p < VEM.missionScenarioVehicles.Length; p++)

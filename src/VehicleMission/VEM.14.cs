@@ -110,8 +110,9 @@ namespace VehicleMission
                 boardCamera.Delete();
             }
 
-            // Control is restored last, after the board camera is released.
+            // Control and visibility are restored last, after the board camera is released.
             Game.Player.SetControlState(true);
+            Game.Player.Character.IsVisible = true;
         }
 
 		public static bool debugMode = false;

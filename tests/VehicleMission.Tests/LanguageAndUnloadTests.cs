@@ -29,8 +29,9 @@ namespace VehicleMission.Tests
 			using (var game = new Session(MissionTests.Ready))
 			{
 				MissionTests.StartScenario(game, @"\w+");
-				string before = game.Run("tick 5", "status");
+				string before = game.Run("tick 5", ContactTests.Garage1, "tick 3", "call Vlad", "wait 2600", "goto 520 175 99.37", "tick 2", "control Context", "tick 2", "status");
 				Assert.Contains(" mission\n", before.Substring(before.IndexOf("Ped 0x")));
+				Assert.Contains("visible False control False", before);
 				string after = game.Run("quit", "status");
 				Assert.DoesNotContain("[blip]", after);
 				Assert.Contains("camera gameplay", after);

@@ -111,7 +111,7 @@ namespace VehicleMission.Tests
 				Assert.Matches(@"\[subtitle\] (Move forward|Checkpoint missed)!", game.Run("wait 4000"));
 				Vector3[] points = race.checkPoints.Select(c => c.position).ToArray();
 				Assert.DoesNotContain("[text] YOU", game.Run(Course(new[] { points[0], points.Last() }, Forward(race), false)));
-				string lost = game.Run(Course(new[] { points.Last() }.Concat(points.Skip(1)), Forward(race), false)) + game.Run("wait 6000", "status");
+				string lost = game.Run(Course(new[] { points.Last() }.Concat(points.Skip(1)), Forward(race), false)) + game.Run("leave", "wait 6000", "status");
 				Assert.Contains("[text] YOU LOST", lost);
 				Assert.Contains("[text] Score: 0", lost);
 				Assert.Contains("[message] Vlad | Loser |", lost);
