@@ -177,9 +177,9 @@ namespace VehicleMission
 					{
 						driftActive = true;
 					}
-					// Assumes the player is in a vehicle when the countdown ends; StartRace put
-					// them in one.
-					playerPed.CurrentVehicle.IsHandbrakeForcedOn = false;
+					// The handbrake is released on the car StartRace put the player in, even if
+					// he got out during the countdown.
+					playerPed.LastVehicle.IsHandbrakeForcedOn = false;
 					VEM.raceInProgress = true;
 			    }
 			    if (VEM.raceInProgress)
@@ -203,6 +203,7 @@ namespace VehicleMission
 			                fadeOutTime = 50;
 			                Function.Call(Hash.DELETE_CHECKPOINT, checkpointFadeOut);
 			                checkpointFadeOut.Delete();
+			                checkpointFadeOut = null;
 			            }
 			        }
 			        if (race.type == Race.RaceType.Drag)
@@ -234,11 +235,11 @@ namespace VehicleMission
 			                dragFinished = true;
 			            }
 			            // Any opponent touching the line sets "you lost". The player check runs
-			            // first in the same tick, so a player who crosses on the same frame keeps
-			            // the win.
+			            // first in the same tick and sets raceFinished, so a player who crosses on
+			            // the same frame keeps the win.
 			            for (int p = 0; p < race.raceLimit; p++)
 			            {
-			                if (reachedFinishLine(VEM.missionScenarioVehicles[p]))
+			                if (!raceFinished && reachedFinishLine(VEM.missionScenarioVehicles[p]))
 			                {
 			                    resultsText = "you lost";
 			                    Function.Call((Hash) 0xCADA5A0D0702381E, "LOSER", "HUD_AWARDS");
@@ -399,8 +400,9 @@ namespace VehicleMission
 
 			    // Once the drag race is won and the player is within 10 m, the mission ped gets
 			    // out, walks next to vehicle 0, uses a phone and smokes. Vehicle 0 is unlocked so
-			    // the player can take it.
-			    if (raceFinished && race.type == Race.RaceType.Drag && VEM.missionScenarioPeds[0].IsInRange(playerPed.Position, 10f) && !VEM.raceLost && VEM.missionScenarioPeds[0].IsInVehicle())
+			    // the player can take it; being unlocked, it also marks the order as given, so it
+			    // is not given again while the ped is still getting out.
+			    if (raceFinished && race.type == Race.RaceType.Drag && VEM.missionScenarioPeds[0].IsInRange(playerPed.Position, 10f) && !VEM.raceLost && VEM.missionScenarioPeds[0].IsInVehicle() && VEM.missionScenarioVehicles[0].LockStatus != VehicleLockStatus.Unlocked)
 			    {
 			        TaskSequence task = new TaskSequence();
 			        task.AddTask.ClearAll();

@@ -267,8 +267,9 @@ namespace VehicleMission
 
             if (VEM.missionActive && Game.IsControlPressed(GTA.Control.VehicleHorn))
             {
-                // canDetachVehicle is true only on ticks where the overtaken-stage checks passed.
-                // DetachFromFlatbed clears it again, so holding the horn unloads once.
+                // canDetachVehicle is true only on ticks where the overtaken-stage checks passed:
+                // ManageTransport clears it at the start of every tick. DetachFromFlatbed clears
+                // it again, so holding the horn unloads once.
                 if (canDetachVehicle)
                 {
                     DetachFromFlatbed(VEM.missionScenarioVehicles[0], VEM.missionTargetVehicle);
@@ -562,8 +563,17 @@ namespace VehicleMission
         /// </summary>
         private void ManageTransport()
         {
+            canDetachVehicle = false;
+
             if (!VEM.missionActive)
             {
+                // A mission that ends while the convoy is hostile gives both groups back their
+                // neutral relationship, so mission peds of later missions do not attack.
+                if (convoyHostile)
+                {
+                    VEM.PedRelatioshipGroup.SetRelationshipBetweenGroups(playerPed.RelationshipGroup, Relationship.Neutral, true);
+                    playerPed.RelationshipGroup.SetRelationshipBetweenGroups(VEM.PedRelatioshipGroup, Relationship.Neutral, true);
+                }
                 currentStage = TransportStage.WaitingForMission;
                 convoyHostile = false;
                 flatbedDriverAggressive = false;
@@ -757,6 +767,18 @@ namespace VehicleMission
                         {
                             currentStage = TransportStage.TransportInProgress;
                             ContinueEscort();
+
+                            // He is sent to the garage again with the same sequence as at the
+                            // start, so the unloading there still waits for progress 3.
+                            TaskSequence Sequence = new TaskSequence();
+                            Sequence.AddTask.ClearAll();
+                            Sequence.AddTask.DriveTo(VEM.missionScenarioVehicles[0], destination.garagePosition1, 15, FastTransportDrivingFlags, 13);
+                            Sequence.AddTask.LeaveVehicle();
+                            Sequence.AddTask.Pause(100);
+                            Sequence.AddTask.Pause(100);
+                            Sequence.Close();
+                            VEM.missionScenarioPeds[0].Task.PerformSequence(Sequence);
+                            Sequence.Dispose();
                         }
 
                         if (playerPed.IsInVehicle() && playerPed.CurrentVehicle == VEM.missionScenarioVehicles[0])
@@ -811,6 +833,12 @@ namespace VehicleMission
 
             VEM.PedRelatioshipGroup.SetRelationshipBetweenGroups(playerPed.RelationshipGroup, Relationship.Neutral, true);
             playerPed.RelationshipGroup.SetRelationshipBetweenGroups(VEM.PedRelatioshipGroup, Relationship.Neutral, true);
+
+            // The damage the player did before is forgotten, so IsTransportProvoked does not turn
+            // the convoy hostile again on the next tick.
+            Function.Call(Hash.CLEAR_ENTITY_LAST_DAMAGE_ENTITY, VEM.missionScenarioVehicles[0]);
+            if (VEM.missionScenarioVehicles[1] != null)
+                Function.Call(Hash.CLEAR_ENTITY_LAST_DAMAGE_ENTITY, VEM.missionScenarioVehicles[1]);
 
             if (VEM.missionScenarioPeds[1] != null && VEM.missionScenarioPeds[1].Exists())
             {
@@ -925,8 +953,8 @@ namespace VehicleMission
             vehModel.Request();
             int num = 0;
 
-            // Waits at most 100 yields for the model. If it has not loaded, the stage stays
-            // InProgress but no flatbed is spawned.
+            // Waits at most 100 yields for the model. If it has not loaded, no flatbed is spawned
+            // and the stage goes back to WaitingForMission, so the next tick tries again.
             while (!vehModel.IsLoaded && num < 100)
             {
                 Script.Yield();
@@ -936,6 +964,7 @@ namespace VehicleMission
             if (!vehModel.IsLoaded)
             {
                 GTA.UI.Notification.PostTicker("~r~Błąd: Nie można załadować modelu lawety.", false);
+                currentStage = TransportStage.WaitingForMission;
                 return;
             }
             

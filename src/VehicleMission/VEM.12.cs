@@ -486,10 +486,11 @@ namespace VehicleMission
             {
                 for (int i = 0; i < Locations.LocationList.Count; i++)
                 {
-                    // Deleted blips are not set to null, so the toggle reads slot 0 as non-null
-                    // even after deletion.
+                    // Deleted blips are set to null, so the next toggle reads slot 0 as null and
+                    // creates them again.
                     if (locationsBlips[i] != null && locationsBlips[i].Exists())
                         locationsBlips[i].Delete();
+                    locationsBlips[i] = null;
                 }
             }
         }

@@ -20,7 +20,7 @@ namespace VehicleMission
             // reordering a row here shifts which message every later index produces. Empty strings
             // mark unused variant slots. The selection code below relies on filled variants
             // forming an unbroken run starting at column 0, because it stops at the first empty
-            // one among columns 1 to 3. A wording placed after an empty column in that range is
+            // one among columns 1 to 4. A wording placed after an empty column in that range is
             // never chosen. Placeholders such as {0}, {1}, {2} and {3} are left in the text for
             // the caller to fill. Every wording in a row should use the same set of placeholder
             // numbers, because any of them may be returned for the same arguments. The ~y~ and ~w~
@@ -709,19 +709,19 @@ namespace VehicleMission
             {
                 // Language 0 is English, as listed in the comment above the method.
                 case 0:
-                    // How many variants to draw from is decided by probing columns 1, 2 and 3 for
-                    // an empty string. Random.Next has an exclusive upper bound. As an example, if
+                    // How many variants to draw from is decided by probing columns 1 to 4 for an
+                    // empty string. Random.Next has an exclusive upper bound. As an example, if
                     // columns 0 to 2 are filled and column 3 is empty, the third test matches and
                     // RND.Next(0, 3) returns 0, 1 or 2, each about a third of the time. If only
-                    // column 0 is filled, it is returned without using RND. When columns 1 to 3
-                    // are all filled, the last branch draws from columns 0 to 3 only. Column 4 is
-                    // never checked or returned, whatever it holds. The test compares against ""
-                    // exactly, so a slot holding only whitespace counts as filled and could be
-                    // returned.
+                    // column 0 is filled, it is returned without using RND. When columns 1 to 4
+                    // are all filled, the last branch draws from all five columns. The test
+                    // compares against "" exactly, so a slot holding only whitespace counts as
+                    // filled and could be returned.
                     if (englishTextTable[textIndex, 1] == "") return englishTextTable[textIndex, 0];
                     else if (englishTextTable[textIndex, 2] == "") return englishTextTable[textIndex, RND.Next(0, 2)];
                     else if (englishTextTable[textIndex, 3] == "") return englishTextTable[textIndex, RND.Next(0, 3)];
-                    else return englishTextTable[textIndex, RND.Next(0, 4)];
+                    else if (englishTextTable[textIndex, 4] == "") return englishTextTable[textIndex, RND.Next(0, 4)];
+                    else return englishTextTable[textIndex, RND.Next(0, 5)];
                 // Language 1 is Polish and reads from textTable. It uses the same probing rule as
                 // English, but applied to the Polish row, so the number of possible wordings can
                 // differ between the two languages for the same message. For example, a row with a
@@ -734,18 +734,20 @@ namespace VehicleMission
                     if (textTable[textIndex, 1] == "") return textTable[textIndex, 0];
                     else if (textTable[textIndex, 2] == "") return textTable[textIndex, RND.Next(0, 2)];
                     else if (textTable[textIndex, 3] == "") return textTable[textIndex, RND.Next(0, 3)];
-                    else return textTable[textIndex, RND.Next(0, 4)];
+                    else if (textTable[textIndex, 4] == "") return textTable[textIndex, RND.Next(0, 4)];
+                    else return textTable[textIndex, RND.Next(0, 5)];
                 // Every other language value falls back to English, matching the note above the
                 // method. This covers negative values too, since a switch on an int with no
                 // matching case goes to default.
                 default:
                     // This repeats the English selection from case 0, so the same bounds and
-                    // column rules apply: the wording comes only from columns 0 to 3, stopping at
-                    // the first empty one among columns 1 to 3.
+                    // column rules apply: the wording comes from columns 0 to 4, stopping at the
+                    // first empty one among columns 1 to 4.
                     if (englishTextTable[textIndex, 1] == "") return englishTextTable[textIndex, 0];
                     else if (englishTextTable[textIndex, 2] == "") return englishTextTable[textIndex, RND.Next(0, 2)];
                     else if (englishTextTable[textIndex, 3] == "") return englishTextTable[textIndex, RND.Next(0, 3)];
-                    else return englishTextTable[textIndex, RND.Next(0, 4)];
+                    else if (englishTextTable[textIndex, 4] == "") return englishTextTable[textIndex, RND.Next(0, 4)];
+                    else return englishTextTable[textIndex, RND.Next(0, 5)];
             }
         }
     }

@@ -125,6 +125,10 @@ namespace VehicleMission
                     return;
                 }
 
+                // The photos are taken from the vehicle the player sits in, so on foot nothing is
+                // locked or hidden.
+                if (!playerPed.IsInVehicle()) return;
+
                 boardPhotoCapturing = true;
                 StartBoardPhotoCaptureCameraLock();
                 Notification.PostTicker("~y~Robię zdjęcia ~w~" + targets.Count + " ~y~pojazdów...", false, false);

@@ -342,11 +342,9 @@ namespace VehicleMission
 
             if (!Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, BoardTextureDictName))
             {
-                // While the dictionary is still streaming, an empty entry is cached. Because the
-                // fast path above returns every cached entry, this name keeps reporting no texture
-                // even after the dictionary loads, unless that entry is removed.
+                // While the dictionary is still streaming, nothing is cached, so this name is
+                // looked up again once the dictionary has loaded.
                 Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, BoardTextureDictName, true);
-                boardTextureNameCache[normalized] = string.Empty;
                 return false;
             }
 

@@ -435,8 +435,12 @@ false // drawOnEnts
 			playerPed.IsVisible = false;
 
 			float inspectDistance = 2.45f;
-			Vector3 boardPosition = whiteboards[index].Position;
-			Vector3 boardForward = whiteboards[index].ForwardVector;
+			// Without the board prop, its stored place and Z rotation stand in, as for the lamps.
+			Prop board = whiteboards[index] != null && whiteboards[index].Exists() ? whiteboards[index] : null;
+			Vector3 boardPosition = board != null ? board.Position : boardLocations[index];
+			Vector3 boardForward = board != null
+				? board.ForwardVector
+				: new Vector3(-(float)Math.Sin(boardRotations[index].Z * Math.PI / 180.0), (float)Math.Cos(boardRotations[index].Z * Math.PI / 180.0), 0f);
 			Vector3 positionInFront = boardPosition + (boardForward * inspectDistance);
 			Vector3 positionAtBack = boardPosition - (boardForward * inspectDistance);
 			// The camera goes to whichever side of the board is nearer the player, 2.45 units out

@@ -115,6 +115,9 @@ namespace VehicleMission
 					{
 						//Unlock doors
 						Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage1, 0, false, false);
+						// The automatic distance set to 0 while locked is raised again, so the door
+						// opens as the player approaches.
+						Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage1, 30.0f, false, false);
 						Function.Call(Hash.FREEZE_ENTITY_POSITION, xInst, false);
 
 					}
@@ -122,6 +125,7 @@ namespace VehicleMission
 					{
 						//Unlock doors
 						Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage2, 0, false, false);
+						Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage2, 30.0f, false, false);
 						Function.Call(Hash.FREEZE_ENTITY_POSITION, yInst, false);
 
 					}
@@ -129,6 +133,7 @@ namespace VehicleMission
 					{
 						//Unlock doors
 						Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage3, 0, false, false);
+						Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage3, 30.0f, false, false);
 						Function.Call(Hash.FREEZE_ENTITY_POSITION, zInst, false);
 
 					}
@@ -136,6 +141,7 @@ namespace VehicleMission
 					{
 						//Unlock doors
 						Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage4, 0, false, false);
+						Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage4, 30.0f, false, false);
 						Function.Call(Hash.FREEZE_ENTITY_POSITION, wInst, false);
 
 					}

@@ -253,7 +253,7 @@ namespace VehicleMission
 				{
 					arg = string.Format(GetStringToLanguage(8), Convert.ToInt32(num2).ToString("C0", new CultureInfo("en-US")));
 				}
-				else if (num >= 0f)
+				else
 				{
 					arg = GetStringToLanguage(9);
 					num2 = -500f;

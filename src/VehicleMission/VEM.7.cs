@@ -432,8 +432,8 @@ namespace VehicleMission
             Location.ScenarioType type = (Location.ScenarioType)RND.Next(Enum.GetNames(typeof(Location.ScenarioType)).Length);
             type = (Location.ScenarioType)RND.Next(Enum.GetNames(typeof(Location.ScenarioType)).Length);
             List<Location> locationList = new List<Location>();
-            // A Transport mission can use Drive or Parking spots too, so its Scenario is then
-            // overwritten with Transport.
+            // A Transport mission can use Drive or Parking spots too; the mission then takes a
+            // copy of the spot with Scenario set to Transport.
             if (type == Location.ScenarioType.Transport)
                 locationList = Locations.LocationList.FindAll(x => x.Scenario == Location.ScenarioType.Transport || x.Scenario == Location.ScenarioType.Drive || x.Scenario == Location.ScenarioType.Parking);
             else
@@ -441,8 +441,13 @@ namespace VehicleMission
             // This assumes at least one location of the chosen type. An empty list would make
             // RND.Next(0) return 0 and indexing would throw.
             missionLocation = locationList[RND.Next(locationList.Count)];
-            // The Scenario change is made on the shared Location object from LocationList.
-            if (type == Location.ScenarioType.Transport) missionLocation.Scenario = Location.ScenarioType.Transport;
+            // The Scenario change is made on a copy, which is taken out of LocationList again, so
+            // the shared Location keeps its own type for later missions.
+            if (type == Location.ScenarioType.Transport)
+            {
+                missionLocation = new Location(missionLocation.X, missionLocation.Y, missionLocation.Z, missionLocation.VehicleHeading, missionLocation.ZoneType, Location.ScenarioType.Transport);
+                Locations.LocationList.Remove(missionLocation);
+            }
         }
 
         private void GetMissionVehicleData()
@@ -585,9 +590,9 @@ namespace VehicleMission
 
             if (missionLocation.Scenario == Location.ScenarioType.Parking)
             {
-                // Parking missions always move the target to within 15 units of this fixed point,
-                // whatever the chosen location was.
-                missionTargetVehicle.Position = new Vector3(2834f, -1453f, 11f).Around(15f);
+                // Parking missions move the target to within 15 units of the parking spot drawn
+                // from the chosen location, where the zone blip and the waypoint are.
+                missionTargetVehicle.Position = driveScenarioLocation.Around(15f);
             }
 
             // The second argument to TuningMissionVehicle differs by scenario, from 8 for Parking

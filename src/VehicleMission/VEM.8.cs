@@ -205,31 +205,31 @@ namespace VehicleMission
             switch (transportType)
             {
                 case 0:
-                    mod = peds[RND.Next(0, 2)];
+                    mod = peds[RND.Next(0, 3)];
                     movingVehicle = new Model(-2064372143);
                     break;
                 case 1:
-                    mod = peds[RND.Next(3, 7)];
+                    mod = peds[RND.Next(3, 8)];
                     movingVehicle = new Model(470404958);
                     break;
                 case 2:
-                    mod = peds[RND.Next(8, 9)];
+                    mod = peds[RND.Next(8, 10)];
                     movingVehicle = new Model(1127131465);
                     break;
                 case 3:
-                    mod = peds[RND.Next(10, 12)];
+                    mod = peds[RND.Next(10, 13)];
                     movingVehicle = new Model(-49115651);
                     break;
                 case 4:
-                    mod = peds[RND.Next(13, 14)];
+                    mod = peds[RND.Next(13, 15)];
                     movingVehicle = new Model(-214906006);
                     break;
                 case 5:
-                    mod = peds[RND.Next(15, 17)];
+                    mod = peds[RND.Next(15, 18)];
                     movingVehicle = new Model(-1745203402);
                     break;
                 default:
-                    mod = peds[RND.Next(18, 20)];
+                    mod = peds[RND.Next(18, 21)];
                     movingVehicle = new Model(268758436);
                     break;
             }
@@ -288,25 +288,25 @@ namespace VehicleMission
                 switch (transportType)
                 {
                     case 0:
-                        mod = peds[RND.Next(0, 2)];
+                        mod = peds[RND.Next(0, 3)];
                         break;
                     case 1:
-                        mod = peds[RND.Next(3, 7)];
+                        mod = peds[RND.Next(3, 8)];
                         break;
                     case 2:
-                        mod = peds[RND.Next(8, 9)];
+                        mod = peds[RND.Next(8, 10)];
                         break;
                     case 3:
-                        mod = peds[RND.Next(10, 12)];
+                        mod = peds[RND.Next(10, 13)];
                         break;
                     case 4:
-                        mod = peds[RND.Next(13, 14)];
+                        mod = peds[RND.Next(13, 15)];
                         break;
                     case 5:
-                        mod = peds[RND.Next(15, 17)];
+                        mod = peds[RND.Next(15, 18)];
                         break;
                     default:
-                        mod = peds[RND.Next(18, 20)];
+                        mod = peds[RND.Next(18, 21)];
                         break;
                 }
                 mod.Request();

@@ -115,7 +115,7 @@ namespace VehicleMission
                 Script.Wait(50);
 
                 // Car 3 sits one lane further left, at -6.6 m, and 3.0 to 3.9 m ahead.
-                if (missionScenarioVehicles[3] != null && missionScenarioPeds[1] != null) { missionScenarioVehicles[3].Position = missionScenarioVehicles[0].Position + missionScenarioVehicles[0].RightVector * -6.6F + missionScenarioVehicles[0].ForwardVector * (RND.Next(30, 40) / 10F); missionScenarioVehicles[3].Heading = RaceScenario.GetBestHeading(missionScenarioVehicles[3], missionScenarioPeds[1].Position) + RND.Next(-5, 5); }
+                if (missionScenarioVehicles[3] != null && missionScenarioPeds[3] != null) { missionScenarioVehicles[3].Position = missionScenarioVehicles[0].Position + missionScenarioVehicles[0].RightVector * -6.6F + missionScenarioVehicles[0].ForwardVector * (RND.Next(30, 40) / 10F); missionScenarioVehicles[3].Heading = RaceScenario.GetBestHeading(missionScenarioVehicles[3], missionScenarioPeds[3].Position) + RND.Next(-5, 5); }
             }
 
             // Vector3.Zero means no aim point. It is used only when the host failed to spawn, and
@@ -193,12 +193,12 @@ namespace VehicleMission
             // With no driver there is no route, no passenger and no weapons.
             if (missionScenarioPeds[0] == null) return;
 
-            // The driver first heads to a street point 100 to 200 m from the location, then to the
-            // location, both at speed 20 with a stop range of 13. The final Pause(1) closes the
-            // sequence.
+            // The driver first heads to the destination blip's street point, 100 to 200 m from the
+            // location, then to the location, both at speed 20 with a stop range of 13. The final
+            // Pause(1) closes the sequence.
             TaskSequence driveTask = new TaskSequence();
             driveTask.AddTask.ClearAll();
-            driveTask.AddTask.DriveTo(missionTargetVehicle, GetNextPositionOnStreet(driveScenarioLocation, RND.Next(100, 200)), 20, VehicleDrivingFlags.FollowTraffic | VehicleDrivingFlags.UseShortCutLinks | VehicleDrivingFlags.AvoidEmptyVehicles, 13f);
+            driveTask.AddTask.DriveTo(missionTargetVehicle, missionDestinationBlip.Position, 20, VehicleDrivingFlags.FollowTraffic | VehicleDrivingFlags.UseShortCutLinks | VehicleDrivingFlags.AvoidEmptyVehicles, 13f);
             driveTask.AddTask.DriveTo(missionTargetVehicle, driveScenarioLocation, 20, VehicleDrivingFlags.FollowTraffic | VehicleDrivingFlags.UseShortCutLinks | VehicleDrivingFlags.AvoidEmptyVehicles, 13f);
             driveTask.AddTask.Pause(1);
             driveTask.Close();
@@ -282,8 +282,8 @@ namespace VehicleMission
                                 }
                             }
                         }
-                        myModel.MarkAsNoLongerNeeded();
                     }
+                    myModel.MarkAsNoLongerNeeded();
                 }
             }
         }

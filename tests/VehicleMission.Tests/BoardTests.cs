@@ -98,18 +98,20 @@ namespace VehicleMission.Tests
 		[Fact]
 		public void PhotoIsFoundUnderTheUpperOrLowerCasedDisplayName()
 		{
+			var vem = (VEM)FormatterServices.GetUninitializedObject(typeof(VEM));
+			Set(vem, "boardTextureNameCache", new Dictionary<string, string>());
+			string Lookup(string name)
+			{
+				var args = new object[] { name, null };
+				return (bool)Call(vem, "TryGetBoardTextureName", args) ? (string)args[1] : null;
+			}
+			// Looked up while the dictionary has not loaded (no folder yet), then found once it has.
+			Assert.Null(Lookup("Adder"));
 			Photo("ADDER");
 			Photo("akuma");
 			try
 			{
-				var vem = (VEM)FormatterServices.GetUninitializedObject(typeof(VEM));
-				Set(vem, "boardTextureNameCache", new Dictionary<string, string>());
 				Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, "lgm_dlc_lts_creator", true);
-				string Lookup(string name)
-				{
-					var args = new object[] { name, null };
-					return (bool)Call(vem, "TryGetBoardTextureName", args) ? (string)args[1] : null;
-				}
 				Assert.Equal(new[] { "ADDER", "akuma", null }, new[] { "Adder", "AKUMA", "Alpha" }.Select(Lookup));
 			}
 			finally { Directory.Delete(Textures, true); }

@@ -11,10 +11,11 @@ namespace VehicleMission.Tests
 		internal const string Ready = DeliveryTests.FirstFive + "[Contacts]\ncontactCreatedFranklin=True\n";
 
 		/// <summary>Debug mode on, garage 1's door placed; missions started and ended until the
-		/// subtitle names the scenario. Returns that subtitle line.</summary>
+		/// subtitle names the scenario, with the player off the map, so that no target is found at
+		/// once (debug mode finds it from 200 m). Returns that subtitle line.</summary>
 		internal static string StartScenario(Session game, string scenario)
 		{
-			game.Run("key Pause+Scroll", ContactTests.Doors[0]);
+			game.Run("key Pause+Scroll", ContactTests.Doors[0], "goto 6000 -6000 0");
 			for (int i = 0; i < 300; i++)
 			{
 				// A mission is given a moment to set up (the transport builds its convoy over frames)
@@ -33,6 +34,8 @@ namespace VehicleMission.Tests
 			float F(int i) => float.Parse(m.Groups[m.Groups.Count - 3 + i].Value, CultureInfo.InvariantCulture);
 			return string.Format(CultureInfo.InvariantCulture, "{0} {1} {2}", F(0) + dx, F(1), F(2));
 		}
+
+		static float[] Xyz(string xyz) => xyz.Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
 
 		const string Target = @"Vehicle \S+ \w+";
 		const string Mission = " mission\n";
@@ -60,9 +63,12 @@ namespace VehicleMission.Tests
 			using (var game = new Session(Ready))
 			{
 				StartScenario(game, "Parking");
-				string status = game.Run("status");
+				// Out of debug mode, which finds the target from 200 m, it waits 15 m from the zone's centre.
+				string status = game.Run("key Pause+Scroll", "status");
+				float[] zone = Xyz(At(status, "BigCircle 66")), car = Xyz(At(status, Target, 0, Mission));
+				Assert.Equal(15f, (float)Math.Sqrt(Math.Pow(car[0] - zone[0], 2) + Math.Pow(car[1] - zone[1], 2)), 1);
 				Assert.Contains("Status: Parked", game.Run("goto " + At(status, "BigCircle 66"), "tick 5", "call Vlad", "wait 2600"));
-				Assert.Contains("Vehicle parked", game.Run("spawn ASEA " + At(status, "BigCircle 66", 20), "tick 30"));
+				Assert.Contains("Vehicle parked", game.Run("key Pause+Scroll", "spawn ASEA " + At(status, "BigCircle 66", 20), "tick 30"));
 				Assert.DoesNotContain("ASEA", game.Run("status"));
 				game.Run("goto " + At(game.Run("status"), Target, 3, Mission), "enter", "wait 2600");
 				AssertPaidWithBonus(DeliverTarget(game));

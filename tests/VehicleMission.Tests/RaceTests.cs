@@ -142,6 +142,8 @@ namespace VehicleMission.Tests
 				Assert.Contains("[subtitle] You need a car to start the race.", Approach(game, host, ""));
 				Assert.Contains("[subtitle] Find something faster.", Approach(game, host, "EMPEROR", 14f));
 				Assert.Contains("Press ~INPUT_CONTEXT~ to start the drag race.", Approach(game, host, "ADDER"));
+				// Getting out during the countdown stops nothing at the start.
+				Assert.Contains("[text] GO!", game.Run("control Context", "wait 2000", "leave", "wait 5000"));
 			}
 		}
 

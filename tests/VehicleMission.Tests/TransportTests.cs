@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -40,6 +41,9 @@ namespace VehicleMission.Tests
 				Assert.DoesNotContain("Transport destination", taken);
 				Assert.DoesNotContain("[help]", game.Run(At("goto", f, 140), "tick 5"));
 				Assert.Contains("[help] Press ~INPUT_VEH_HORN~ to unload", game.Run(At("goto", f, 155), "tick 5"));
+				// Out of the flatbed the horn unloads nothing.
+				Assert.Matches(@"Vehicle \w+ CannotBeTriedToEnter at .* mission", game.Run("leave", "tick 2", "control VehicleHorn", "wait 2000", "status"));
+				game.Run("enter", "tick 5");
 				Vector3 car = Position(game.Run("control VehicleHorn", "wait 2000", "leave", "status"), "810 66 at ");
 				Assert.Contains("[message] Vlad | Special delivery |", game.Run(At("goto", car, 2), "enter", "wait 3000"));
 				string paid = game.Run("goto 480 169 99.37", "tick 3", ContactTests.Garage1, "tick 3", "leave", "tick 2", "goto 530 180 99.37", "tick 3", "status");
@@ -71,6 +75,27 @@ namespace VehicleMission.Tests
 				string fast = game.Run(At("drive", f, 30, 0, "3"), At("drive", f, 0, 0, "4.5"), "tick 3", "status");
 				Assert.Contains("[ticker] ~y~Flatbed driver~w~: aggressive escape.", fast);
 				Assert.Contains("\"Escort\"", fast);
+			}
+		}
+
+		static void MissionSpot() => AppDomain.CurrentDomain.SetData("spot", new[] { VEM.missionLocation.X, VEM.missionLocation.Y });
+		static void SpotTypes() => AppDomain.CurrentDomain.SetData("types", Locations.LocationList.Select(l => (int)l.Scenario).ToArray());
+
+		[Fact]
+		public void ATransportFromADriveOrParkingSpotLeavesThatSpotItsType()
+		{
+			using (var game = ContactTests.ContactMade())
+			{
+				float[] spot;
+				do
+				{
+					MissionTests.StartScenario(game, "Transport");
+					game.Run("key Pause+Scroll");
+					game.Domain.DoCallBack(MissionSpot);
+					spot = (float[])game.Domain.GetData("spot");
+				} while (Locations.LocationList.Any(l => l.X == spot[0] && l.Y == spot[1] && l.Scenario == Location.ScenarioType.Transport));
+				game.Domain.DoCallBack(SpotTypes);
+				Assert.Equal(Locations.LocationList.Select(l => (int)l.Scenario), (int[])game.Domain.GetData("types"));
 			}
 		}
 
