@@ -20,7 +20,7 @@ namespace VehicleMission
 		{
 			// Does nothing unless the current character already has the contact. The same
 			// per-character check guards FindWantedVehicles and the garage hint below.
-			if ((!(currentCharacterName == "Michael") || !contactCreatedMichael) && (!(currentCharacterName == "Franklin") || !contactCreatedFranklin) && (!(currentCharacterName == "Trevor") || !contactCreatedTrevor))
+			if ((currentCharacterName != "Michael" || !contactCreatedMichael) && (currentCharacterName != "Franklin" || !contactCreatedFranklin) && (currentCharacterName != "Trevor" || !contactCreatedTrevor))
 			{
 				return;
 			}
@@ -30,11 +30,11 @@ namespace VehicleMission
 				// When the player is in the mission target and slot 5 holds the special car, slot
 				// 5 is used directly. Other cars are matched only against slots 0-4 by display
 				// name, so any car of a wanted model counts.
-				bool num = missionActive && missionTargetVehicle != null && playerPed.CurrentVehicle == missionTargetVehicle;
-				int num2 = -1;
-				if (num && wantedCars[5] != null)
+				bool isMissionTarget = missionActive && missionTargetVehicle != null && playerPed.CurrentVehicle == missionTargetVehicle;
+				int wantedSlot = -1;
+				if (isMissionTarget && wantedCars[5] != null)
 				{
-					num2 = 5;
+					wantedSlot = 5;
 				}
 				else
 				{
@@ -42,15 +42,15 @@ namespace VehicleMission
 					{
 						if (wantedCars[i] != null && wantedCars[i].DisplayName == displayName)
 						{
-							num2 = i;
+							wantedSlot = i;
 							break;
 						}
 					}
 				}
-				if (num2 != -1)
+				if (wantedSlot != -1)
 				{
 					isPlayerInWantedCar = true;
-					wantedCarIndex = num2;
+					wantedCarIndex = wantedSlot;
 					wantedCarEntity = playerPed.CurrentVehicle;
 					// The blip and subtitle are created only once per entry.
 					// isWantedCarMessageSeen is cleared when the player leaves or switches to a
@@ -110,7 +110,7 @@ namespace VehicleMission
 			}
 		}
 
-		private void CheckIfPlayerIsAtdropoffLocation()
+		private void CheckIfPlayerIsAtDropoffLocation()
 		{
 			if (MinigameStage == DeliveryStage.DrivingTodropoffLocation)
 			{
@@ -120,12 +120,12 @@ namespace VehicleMission
 				float distance = World.GetDistance(wantedCarEntity.Position, dropoffLocation);
 				// The car must be within 1.5 units of the drop-off with no wanted level. With
 				// heat, a reminder is shown inside 20 units instead.
-				if ((double)distance < 1.5 && Game.Player.Wanted.WantedLevel == 0)
+				if (distance < 1.5 && Game.Player.Wanted.WantedLevel == 0)
 				{
 					MinigameStage = DeliveryStage.WalkingAway;
 					StopWantedCar();
 				}
-				else if ((double)distance < 20.0 && Game.Player.Wanted.WantedLevel > 0)
+				else if (distance < 20.0 && Game.Player.Wanted.WantedLevel > 0)
 				{
 					Screen.ShowSubtitle(GetStringToLanguage(3), 1000);
 				}
@@ -158,7 +158,7 @@ namespace VehicleMission
 				return;
 			}
 			float distance = World.GetDistance(playerPed.Position, dropoffLocation);
-			Vector3 vector = Vector3.Zero;
+			Vector3 doorRotation = Vector3.Zero;
 			Prop prop = null;
 			if (dropoffLocation == garageLocation1)
 			{
@@ -178,7 +178,7 @@ namespace VehicleMission
 			}
 			if (prop != null && prop.Exists())
 			{
-				vector = prop.Rotation;
+				doorRotation = prop.Rotation;
 			}
 			else
 			{
@@ -194,79 +194,79 @@ namespace VehicleMission
 			// The garage door's rotation is read as a gate, so payment only happens once the door
 			// prop's X rotation is above -2.1 as well as the player being past walkAwayDistance.
 			// isVehicleDelivered keeps this block from paying twice on later ticks.
-			if ((double)distance > (double)walkAwayDistance && !isVehicleDelivered && vector.X > -2.1f)
+			if (distance > walkAwayDistance && !isVehicleDelivered && doorRotation.X > -2.1f)
 			{
 				isVehicleDelivered = true;
 				// Condition weights body health twice as much as engine health, then scales to
 				// 0..1 assuming 1000 is the maximum of each. Example: body 1000, engine 700 gives
 				// (2000+700)/3/1000 = 0.9.
-				float num = (wantedCarEntity.BodyHealth * 2f + wantedCarEntity.EngineHealth) / 3f / 1000f;
+				float condition = (wantedCarEntity.BodyHealth * 2f + wantedCarEntity.EngineHealth) / 3f / 1000f;
 				// Base pay is the car's price times its reward percentage, scaled by condition.
 				// Example: price 50000 at 20% and condition 0.9 gives 50000 * 0.2 * 0.9 = 9000.
-				float num2 = (float)wantedCars[wantedCarIndex].Price * ((float)rewardPercentages[wantedCarIndex] / 100f) * num;
-				string arg = "";
+				float reward = wantedCars[wantedCarIndex].Price * (rewardPercentages[wantedCarIndex] / 100f) * condition;
+				string message = "";
 				if (wantedCarEntity == missionTargetVehicle)
 				{
 					// The special-delivery bonus is a share of sum for this slot and rises with
 					// condition: above 0.97 gets 35%, above 0.7 gets 25%, above 0.4 gets 20%,
 					// above 0.2 gets 15%, and 0.2 or below gets nothing.
-					if (num > 0.97f)
+					if (condition > 0.97f)
 					{
-						specialDeliveryBonus = 0.35f * (float)sum[wantedCarIndex];
-						num2 += specialDeliveryBonus;
+						specialDeliveryBonus = 0.35f * sum[wantedCarIndex];
+						reward += specialDeliveryBonus;
 					}
-					else if (num > 0.7f)
+					else if (condition > 0.7f)
 					{
-						specialDeliveryBonus = 0.25f * (float)sum[wantedCarIndex];
-						num2 += specialDeliveryBonus;
+						specialDeliveryBonus = 0.25f * sum[wantedCarIndex];
+						reward += specialDeliveryBonus;
 					}
-					else if (num > 0.4f)
+					else if (condition > 0.4f)
 					{
-						specialDeliveryBonus = 0.2f * (float)sum[wantedCarIndex];
-						num2 += specialDeliveryBonus;
+						specialDeliveryBonus = 0.2f * sum[wantedCarIndex];
+						reward += specialDeliveryBonus;
 					}
-					else if (num > 0.2f)
+					else if (condition > 0.2f)
 					{
-						specialDeliveryBonus = 0.15f * (float)sum[wantedCarIndex];
-						num2 += specialDeliveryBonus;
+						specialDeliveryBonus = 0.15f * sum[wantedCarIndex];
+						reward += specialDeliveryBonus;
 					}
 				}
 				// Rounding is skipped at 0.12 or below, because that band pays a flat -500
 				// instead.
-				if (num > 0.12f)
+				if (condition > 0.12f)
 				{
-					num2 = RoundRewardToHundreds(num2);
+					reward = RoundRewardToHundreds(reward);
 				}
-				if (num > 0.99f)
+				if (condition > 0.99f)
 				{
-					arg = string.Format(GetStringToLanguage(5), Convert.ToInt32(num2).ToString("C0", new CultureInfo("en-US")));
+					message = string.Format(GetStringToLanguage(5), Convert.ToInt32(reward).ToString("C0", new CultureInfo("en-US")));
 				}
-				else if (num > 0.7f)
+				else if (condition > 0.7f)
 				{
-					arg = string.Format(GetStringToLanguage(6), Convert.ToInt32(num2).ToString("C0", new CultureInfo("en-US")));
+					message = string.Format(GetStringToLanguage(6), Convert.ToInt32(reward).ToString("C0", new CultureInfo("en-US")));
 				}
-				else if (num > 0.4f)
+				else if (condition > 0.4f)
 				{
-					arg = string.Format(GetStringToLanguage(7), Convert.ToInt32(num2).ToString("C0", new CultureInfo("en-US")));
+					message = string.Format(GetStringToLanguage(7), Convert.ToInt32(reward).ToString("C0", new CultureInfo("en-US")));
 				}
-				else if (num > 0.12f)
+				else if (condition > 0.12f)
 				{
-					arg = string.Format(GetStringToLanguage(8), Convert.ToInt32(num2).ToString("C0", new CultureInfo("en-US")));
+					message = string.Format(GetStringToLanguage(8), Convert.ToInt32(reward).ToString("C0", new CultureInfo("en-US")));
 				}
 				else
 				{
-					arg = GetStringToLanguage(9);
-					num2 = -500f;
+					message = GetStringToLanguage(9);
+					reward = -500f;
 				}
 				if (!debugMode)
 				{
-					DrawNotificationVlad((scriptLanguage == 0) ? "Vehicle delivered" : "Pojazd dostarczony", arg);
+					DrawNotificationVlad((scriptLanguage == 0) ? "Vehicle delivered" : "Pojazd dostarczony", message);
 				}
 				else
 				{
-					DrawNotificationVlad("Vehicle delivered", "Max:" + sum[wantedCarIndex] + "\nCondition: " + num + "\nReward: " + Convert.ToInt32(num2) + "\nBonus: " + specialDeliveryBonus);
+					DrawNotificationVlad("Vehicle delivered", "Max:" + sum[wantedCarIndex] + "\nCondition: " + condition + "\nReward: " + Convert.ToInt32(reward) + "\nBonus: " + specialDeliveryBonus);
 				}
-				Game.Player.Money += Convert.ToInt32(num2);
+				Game.Player.Money += Convert.ToInt32(reward);
 				// EndMission runs before the vehicle is deleted, while missionTargetVehicle still
 				// refers to the delivered car.
 				if (wantedCarEntity == missionTargetVehicle)
@@ -277,7 +277,7 @@ namespace VehicleMission
 				wantedCarEntity.Delete();
 				// The slot is only emptied and refilled when condition is above 0.2. Below that,
 				// the same car stays on the wanted list.
-				if (num > 0.2f)
+				if (condition > 0.2f)
 				{
 					wantedCars[wantedCarIndex] = null;
 					FillWantedCarList();
@@ -330,21 +330,21 @@ namespace VehicleMission
 		{
 			// The marker is drawn only within 50 units of the active drop-off. Each garage is then
 			// tested in order, and the first one within 50 units picks the marker.
-			if (MinigameStage == DeliveryStage.DrivingTodropoffLocation && !((double)World.GetDistance(playerPed.Position, dropoffLocation) >= 50.0))
+			if (MinigameStage == DeliveryStage.DrivingTodropoffLocation && !(World.GetDistance(playerPed.Position, dropoffLocation) >= 50.0))
 			{
-				if ((double)World.GetDistance(playerPed.Position, garageLocation1) < 50.0)
+				if (World.GetDistance(playerPed.Position, garageLocation1) < 50.0)
 				{
 					World.DrawMarker(MarkerType.VerticalCylinder, dropOffMarkerLocation, Vector3.WorldEast, Vector3.Zero, new Vector3(2.6f, 2.6f, 0.5f), Color.FromArgb(90, Color.White));
 				}
-				else if ((double)World.GetDistance(playerPed.Position, garageLocation2) < 50.0)
+				else if (World.GetDistance(playerPed.Position, garageLocation2) < 50.0)
 				{
 					World.DrawMarker(MarkerType.VerticalCylinder, dropOffMarkerLocation2, Vector3.WorldEast, Vector3.Zero, new Vector3(2.6f, 2.6f, 0.5f), Color.FromArgb(90, Color.White));
 				}
-				else if ((double)World.GetDistance(playerPed.Position, garageLocation3) < 50.0)
+				else if (World.GetDistance(playerPed.Position, garageLocation3) < 50.0)
 				{
 					World.DrawMarker(MarkerType.VerticalCylinder, dropOffMarkerLocation3, Vector3.WorldEast, Vector3.Zero, new Vector3(2.6f, 2.6f, 0.5f), Color.FromArgb(90, Color.White));
 				}
-				else if ((double)World.GetDistance(playerPed.Position, garageLocation4) < 50.0)
+				else if (World.GetDistance(playerPed.Position, garageLocation4) < 50.0)
 				{
 					World.DrawMarker(MarkerType.VerticalCylinder, dropOffMarkerLocation4, Vector3.WorldEast, Vector3.Zero, new Vector3(2.6f, 2.6f, 0.5f), Color.FromArgb(90, Color.White));
 				}
@@ -355,13 +355,13 @@ namespace VehicleMission
 		{
 			if ((MinigameStage == DeliveryStage.DrivingTodropoffLocation || missionActive) && (playerPed.IsDead || !Game.Player.IsPlaying))
 			{
-				DestroydropoffLocationBlips();
+				DestroyDropoffLocationBlips();
 				MinigameStage = DeliveryStage.LookingForCar;
 				EndMission();
 			}
 		}
 
-		private void DestroydropoffLocationBlips()
+		private void DestroyDropoffLocationBlips()
 		{
 			if (dropoffLocationBlip != null && dropoffLocationBlip.Exists())
 			{
@@ -371,7 +371,7 @@ namespace VehicleMission
 
 		private void FindWantedVehicles()
 		{
-			if (!nearbyVehicleNotification || (!(currentCharacterName == "Michael") || !contactCreatedMichael) && (!(currentCharacterName == "Franklin") || !contactCreatedFranklin) && (!(currentCharacterName == "Trevor") || !contactCreatedTrevor) || Game.GameTime < nextFindWantedTime)
+			if (!nearbyVehicleNotification || (currentCharacterName != "Michael" || !contactCreatedMichael) && (currentCharacterName != "Franklin" || !contactCreatedFranklin) && (currentCharacterName != "Trevor" || !contactCreatedTrevor) || Game.GameTime < nextFindWantedTime)
 			{
 				return;
 			}
@@ -414,32 +414,32 @@ namespace VehicleMission
 		{
 			// The nearest garage is only recomputed once the player is more than 100 units of
 			// travel from the current drop-off. This stops the target from flipping near a garage.
-			if ((double)World.CalculateTravelDistance(playerPed.Position, dropoffLocation) <= 100.0)
+			if (World.CalculateTravelDistance(playerPed.Position, dropoffLocation) <= 100.0)
 			{
 				return;
 			}
-			float num = World.CalculateTravelDistance(playerPed.Position, garageLocation1);
-			float num2 = World.CalculateTravelDistance(playerPed.Position, garageLocation2);
-			float num3 = World.CalculateTravelDistance(playerPed.Position, garageLocation3);
-			float num4 = World.CalculateTravelDistance(playerPed.Position, garageLocation4);
-			float num5 = World.CalculateTravelDistance(playerPed.Position, currentDropoffLocation);
+			float distanceToGarage1 = World.CalculateTravelDistance(playerPed.Position, garageLocation1);
+			float distanceToGarage2 = World.CalculateTravelDistance(playerPed.Position, garageLocation2);
+			float distanceToGarage3 = World.CalculateTravelDistance(playerPed.Position, garageLocation3);
+			float distanceToGarage4 = World.CalculateTravelDistance(playerPed.Position, garageLocation4);
+			float distanceToCurrentDropoff = World.CalculateTravelDistance(playerPed.Position, currentDropoffLocation);
 			// On a tie in distance, the lowest garage index wins.
-			if ((double)Math.Min(num, Math.Min(num2, Math.Min(num3, num4))) == (double)num)
+			if (Math.Min(distanceToGarage1, Math.Min(distanceToGarage2, Math.Min(distanceToGarage3, distanceToGarage4))) == distanceToGarage1)
 			{
 				currentDropoffLocationIndex = 0;
 				dropoffLocation = garageLocation1;
 			}
-			else if ((double)Math.Min(num, Math.Min(num2, Math.Min(num3, num4))) == (double)num2)
+			else if (Math.Min(distanceToGarage1, Math.Min(distanceToGarage2, Math.Min(distanceToGarage3, distanceToGarage4))) == distanceToGarage2)
 			{
 				currentDropoffLocationIndex = 1;
 				dropoffLocation = garageLocation2;
 			}
-			else if ((double)Math.Min(num, Math.Min(num2, Math.Min(num3, num4))) == (double)num3)
+			else if (Math.Min(distanceToGarage1, Math.Min(distanceToGarage2, Math.Min(distanceToGarage3, distanceToGarage4))) == distanceToGarage3)
 			{
 				currentDropoffLocationIndex = 2;
 				dropoffLocation = garageLocation3;
 			}
-			else if ((double)Math.Min(num, Math.Min(num2, Math.Min(num3, num4))) == (double)num4)
+			else if (Math.Min(distanceToGarage1, Math.Min(distanceToGarage2, Math.Min(distanceToGarage3, distanceToGarage4))) == distanceToGarage4)
 			{
 				currentDropoffLocationIndex = 3;
 				dropoffLocation = garageLocation4;
@@ -451,7 +451,7 @@ namespace VehicleMission
 			// The blip is moved to a garage when it is closer than the current marker and closer
 			// than at least two of the other garages. More than one block can match, and the last
 			// one to match wins.
-			if ((double)num < (double)num5 && ((double)num < (double)num2 && (double)num < (double)num3 || ((double)num < (double)num2 && (double)num < (double)num4 || (double)num < (double)num3 && (double)num < (double)num4)))
+			if (distanceToGarage1 < distanceToCurrentDropoff && (distanceToGarage1 < distanceToGarage2 && distanceToGarage1 < distanceToGarage3 || (distanceToGarage1 < distanceToGarage2 && distanceToGarage1 < distanceToGarage4 || distanceToGarage1 < distanceToGarage3 && distanceToGarage1 < distanceToGarage4)))
 			{
 				currentDropoffLocation = dropOffMarkerLocation;
 				// This calls Exists without a null check. It relies on the blip having been
@@ -466,7 +466,7 @@ namespace VehicleMission
 				dropoffLocationBlip.Name = ((scriptLanguage == 0) ? "Vlad's Garage" : "Garaż Vlada");
 				dropoffLocationBlip.ShowRoute = true;
 			}
-			if ((double)num2 < (double)num5 && ((double)num2 < (double)num && (double)num2 < (double)num3 || ((double)num2 < (double)num && (double)num2 < (double)num4 || (double)num2 < (double)num3 && (double)num2 < (double)num4)))
+			if (distanceToGarage2 < distanceToCurrentDropoff && (distanceToGarage2 < distanceToGarage1 && distanceToGarage2 < distanceToGarage3 || (distanceToGarage2 < distanceToGarage1 && distanceToGarage2 < distanceToGarage4 || distanceToGarage2 < distanceToGarage3 && distanceToGarage2 < distanceToGarage4)))
 			{
 				currentDropoffLocation = dropOffMarkerLocation2;
 				if (dropoffLocationBlip.Exists())
@@ -479,7 +479,7 @@ namespace VehicleMission
 				dropoffLocationBlip.Name = ((scriptLanguage == 0) ? "Vlad's Garage" : "Garaż Vlada");
 				dropoffLocationBlip.ShowRoute = true;
 			}
-			if ((double)num3 < (double)num5 && ((double)num3 < (double)num && (double)num3 < (double)num2 || ((double)num3 < (double)num && (double)num3 < (double)num4 || (double)num3 < (double)num2 && (double)num3 < (double)num4)))
+			if (distanceToGarage3 < distanceToCurrentDropoff && (distanceToGarage3 < distanceToGarage1 && distanceToGarage3 < distanceToGarage2 || (distanceToGarage3 < distanceToGarage1 && distanceToGarage3 < distanceToGarage4 || distanceToGarage3 < distanceToGarage2 && distanceToGarage3 < distanceToGarage4)))
 			{
 				currentDropoffLocation = dropOffMarkerLocation3;
 				if (dropoffLocationBlip.Exists())
@@ -492,7 +492,7 @@ namespace VehicleMission
 				dropoffLocationBlip.Name = ((scriptLanguage == 0) ? "Vlad's Garage" : "Garaż Vlada");
 				dropoffLocationBlip.ShowRoute = true;
 			}
-			if ((double)num4 < (double)num5 && ((double)num4 < (double)num && (double)num4 < (double)num2 || ((double)num4 < (double)num && (double)num4 < (double)num3 || (double)num4 < (double)num2 && (double)num4 < (double)num3)))
+			if (distanceToGarage4 < distanceToCurrentDropoff && (distanceToGarage4 < distanceToGarage1 && distanceToGarage4 < distanceToGarage2 || (distanceToGarage4 < distanceToGarage1 && distanceToGarage4 < distanceToGarage3 || distanceToGarage4 < distanceToGarage2 && distanceToGarage4 < distanceToGarage3)))
 			{
 				currentDropoffLocation = dropOffMarkerLocation4;
 				if (dropoffLocationBlip.Exists())
@@ -552,16 +552,16 @@ namespace VehicleMission
 
 		private void ContactAnsweredVlad(iFruitAddon2.iFruitContact contact)
 		{
-			bool num = (currentCharacterName == "Michael" && contactCreatedMichael) || (currentCharacterName == "Franklin" && contactCreatedFranklin) || (currentCharacterName == "Trevor" && contactCreatedTrevor);
-			bool flag = World.GetDistance(playerPed.Position, dropoffLocation) < 20f;
+			bool hasContact = (currentCharacterName == "Michael" && contactCreatedMichael) || (currentCharacterName == "Franklin" && contactCreatedFranklin) || (currentCharacterName == "Trevor" && contactCreatedTrevor);
+			bool isNearGarage = World.GetDistance(playerPed.Position, dropoffLocation) < 20f;
 			// A character without the contact who calls from far away gets the garage addresses.
 			// Calling within 20 units of a garage creates the contact and unlocks the doors.
-			if (!num && !flag)
+			if (!hasContact && !isNearGarage)
 			{
 				DrawNotificationVlad("???", GetStringToLanguage(14));
 				DrawNotificationVlad((scriptLanguage == 0) ? "Addresses" : "Adresy", World.GetStreetName(garageLocation1) + ", " + World.GetZoneLocalizedName(garageLocation1) + "\n" + World.GetStreetName(garageLocation2) + ", " + World.GetZoneLocalizedName(garageLocation2) + "\n" + World.GetStreetName(garageLocation3) + ", " + World.GetZoneLocalizedName(garageLocation3) + "\n" + World.GetStreetName(garageLocation4) + ", " + World.GetZoneLocalizedName(garageLocation4));
 			}
-			else if (!num & flag)
+			else if (!hasContact && isNearGarage)
 			{
 				CreateContact();
 				garageDoorsLocked = false;
@@ -570,12 +570,12 @@ namespace VehicleMission
 			{
 				// This is true when the player is away from a garage, or is at one whose doors are
 				// unlocked.
-				bool flag2 = !flag || (flag && !garageDoorsLocked);
-				if (!Game.IsMissionActive && !missionActive && flag2)
+				bool isAwayOrUnlocked = !isNearGarage || (isNearGarage && !garageDoorsLocked);
+				if (!Game.IsMissionActive && !missionActive && isAwayOrUnlocked)
 				{
 					HandleNoActiveMission();
 				}
-				else if (missionActive && !missionTargetFound && missionScenarioStarted && flag2)
+				else if (missionActive && !missionTargetFound && missionScenarioStarted && isAwayOrUnlocked)
 				{
 					HandleMissionStatusReport();
 				}
@@ -583,11 +583,11 @@ namespace VehicleMission
 				{
 					HandleMissionTargetConfirmed();
 				}
-				else if (flag && garageDoorsLocked && Game.Player.Wanted.WantedLevel == 0)
+				else if (isNearGarage && garageDoorsLocked && Game.Player.Wanted.WantedLevel == 0)
 				{
 					HandleGarageDoors();
 				}
-				else if (flag && garageDoorsLocked && Game.Player.Wanted.WantedLevel > 0)
+				else if (isNearGarage && garageDoorsLocked && Game.Player.Wanted.WantedLevel > 0)
 				{
 					DrawNotificationVlad("", GetStringToLanguage(3));
 				}
@@ -625,10 +625,10 @@ namespace VehicleMission
 		{
 			// The missions unlock once this character's delivery count reaches
 			// deliveriesToUnlockMissions.
-			bool flag = (currentCharacterName == "Michael" && deliveriesCompletedMichael >= deliveriesToUnlockMissions) || (currentCharacterName == "Franklin" && deliveriesCompletedFranklin >= deliveriesToUnlockMissions) || (currentCharacterName == "Trevor" && !(deliveriesCompletedTrevor < deliveriesToUnlockMissions));
+			bool missionsUnlocked = (currentCharacterName == "Michael" && deliveriesCompletedMichael >= deliveriesToUnlockMissions) || (currentCharacterName == "Franklin" && deliveriesCompletedFranklin >= deliveriesToUnlockMissions) || (currentCharacterName == "Trevor" && deliveriesCompletedTrevor >= deliveriesToUnlockMissions);
 			if (missionsEnabled && canStartMission)
 			{
-				if (flag)
+				if (missionsUnlocked)
 				{
 					StartMission();
 				}
@@ -640,8 +640,7 @@ namespace VehicleMission
 			}
 			// When missions cannot start, the "no work" message repeats at most every 30 in-game
 			// minutes.
-			bool flag2 = GetTotalInGameMinutes() > nextAskForMissionTime;
-			if (flag2)
+			if (GetTotalInGameMinutes() > nextAskForMissionTime)
 			{
 				DrawNotificationVlad("", GetStringToLanguage(11));
 				nextAskForMissionTime = GetTotalInGameMinutes() + 30;
@@ -650,39 +649,39 @@ namespace VehicleMission
 
 		private void HandleMissionStatusReport()
 		{
-			string arg;
+			string status;
 			switch (missionLocation.Scenario)
 			{
 			case Location.ScenarioType.Drive:
-				arg = (scriptLanguage == 0) ? "Moving" : "W ruchu";
+				status = (scriptLanguage == 0) ? "Moving" : "W ruchu";
 				break;
 			case Location.ScenarioType.Parking:
-				arg = (scriptLanguage == 0) ? "Parked" : "Zaparkowany";
+				status = (scriptLanguage == 0) ? "Parked" : "Zaparkowany";
 				break;
 			case Location.ScenarioType.Protect:
-				arg = (scriptLanguage == 0) ? "Protected" : "Strzeżony";
+				status = (scriptLanguage == 0) ? "Protected" : "Strzeżony";
 				break;
 			// Police parking reports the same status text as Protect.
 			case Location.ScenarioType.PoliceParking:
-				arg = (scriptLanguage == 0) ? "Protected" : "Strzeżony";
+				status = (scriptLanguage == 0) ? "Protected" : "Strzeżony";
 				break;
 			case Location.ScenarioType.Transport:
-				arg = (scriptLanguage == 0) ? "Transport" : "Transportowany";
+				status = (scriptLanguage == 0) ? "Transport" : "Transportowany";
 				break;
 			case Location.ScenarioType.Race:
-				arg = (scriptLanguage == 0) ? ((RaceScenario.race.type == Race.RaceType.Drag) ? "Drag race" : "Drift") : ((RaceScenario.race.type == Race.RaceType.Drag) ? "Wyścig" : "Drift");
+				status = (scriptLanguage == 0) ? ((RaceScenario.race.type == Race.RaceType.Drag) ? "Drag race" : "Drift") : ((RaceScenario.race.type == Race.RaceType.Drag) ? "Wyścig" : "Drift");
 				break;
 			default:
-				arg = "???";
+				status = "???";
 				break;
 			}
 			// The position, zone and color fall back to "???" once the target vehicle no longer
 			// exists.
-			bool flag = missionTargetVehicle != null && missionTargetVehicle.Exists();
-			string arg2 = (flag ? World.GetStreetName(missionTargetVehicle.Position) : "???");
-			string arg3 = (flag ? World.GetZoneLocalizedName(missionTargetVehicle.Position) : "???");
-			string arg4 = (flag ? GetVehicleColor(missionTargetVehicle) : "???");
-			DrawNotificationVlad((scriptLanguage == 0) ? "Special delivery" : "Dostawa specjalna", wantedCars[5].Name + "\n" + arg2 + ", " + arg3 + "\n" + ((scriptLanguage == 0) ? "Color: " : "Kolor: ") + arg4 + "\n" + ((scriptLanguage == 0) ? "Plate: " : "Tablica: ") + missionTargetVehiclePlate + "\nStatus: " + arg);
+			bool targetExists = missionTargetVehicle != null && missionTargetVehicle.Exists();
+			string street = (targetExists ? World.GetStreetName(missionTargetVehicle.Position) : "???");
+			string zone = (targetExists ? World.GetZoneLocalizedName(missionTargetVehicle.Position) : "???");
+			string color = (targetExists ? GetVehicleColor(missionTargetVehicle) : "???");
+			DrawNotificationVlad((scriptLanguage == 0) ? "Special delivery" : "Dostawa specjalna", wantedCars[5].Name + "\n" + street + ", " + zone + "\n" + ((scriptLanguage == 0) ? "Color: " : "Kolor: ") + color + "\n" + ((scriptLanguage == 0) ? "Plate: " : "Tablica: ") + missionTargetVehiclePlate + "\nStatus: " + status);
 		}
 	}
 }

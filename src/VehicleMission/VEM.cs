@@ -399,7 +399,7 @@ namespace VehicleMission
             CheckIfPlayerIsDead();
             CheckIfPlayerIsInWantedCar();
             CheckIfPlayerFoundTargetCar();
-            CheckIfPlayerIsAtdropoffLocation();
+            CheckIfPlayerIsAtDropoffLocation();
             CheckIfPlayerHasLeftWarehouse();
             CheckIfCanStartScenario();
             DrawUI();
