@@ -53,21 +53,21 @@ namespace VehicleMission
             if (!debugMode)
                 missionDestinationBlip.Alpha = 0;
 
-            //Create Sequnce
-            TaskSequence TM = new TaskSequence();
-            TM.AddTask.ClearAll();
+            //Create Sequence
+            TaskSequence sequence = new TaskSequence();
+            sequence.AddTask.ClearAll();
             // The ped drives to the random street point and then back to the drive location, so it
             // circles between the two markers while the sequence is restarted.
-            TM.AddTask.DriveTo(missionTargetVehicle, missionDestinationBlip.Position, 20f, (VehicleDrivingFlags)DrivingStyle.Normal, 13f);
-            TM.AddTask.DriveTo(missionTargetVehicle, driveScenarioLocation, 20f, (VehicleDrivingFlags)DrivingStyle.Normal, 13f);
+            sequence.AddTask.DriveTo(missionTargetVehicle, missionDestinationBlip.Position, 20f, (VehicleDrivingFlags)DrivingStyle.Normal, 13f);
+            sequence.AddTask.DriveTo(missionTargetVehicle, driveScenarioLocation, 20f, (VehicleDrivingFlags)DrivingStyle.Normal, 13f);
             // The short pause at the end gives TaskSequenceProgress a last step to report before
             // the sequence ends.
-            TM.AddTask.Pause(1);
-            TM.Close();
-            missionScenarioPeds[0].Task.PerformSequence(TM);
+            sequence.AddTask.Pause(1);
+            sequence.Close();
+            missionScenarioPeds[0].Task.PerformSequence(sequence);
             // The sequence can be disposed right after PerformSequence; the ped keeps running the
             // tasks it was given.
-            TM.Dispose();
+            sequence.Dispose();
         }
         private void RestartParkingSequence()
         {
@@ -84,28 +84,28 @@ namespace VehicleMission
             // (walk, three animations, phone), before looping it again.
             if (missionScenarioPeds[0].TaskSequenceProgress < 5) return;
 
-            //Create Sequnce
-            TaskSequence TM = new TaskSequence();
-            TM.AddTask.ClearAll();
+            //Create Sequence
+            TaskSequence sequence = new TaskSequence();
+            sequence.AddTask.ClearAll();
             // The ped walks to a point 2.8 m from the target vehicle, then smokes and uses its
             // phone for 2.5 to 3.5 seconds.
-            TM.AddTask.FollowNavMeshTo(GetCoordsInDistance(missionTargetVehicle.Position, 2.8f));
-            TM.AddTask.PlayAnimation("amb@world_human_aa_smoke@male@base", "base");
-            TM.AddTask.PlayAnimation("amb@world_human_aa_smoke@male@idle_a", "idle_a");
-            TM.AddTask.PlayAnimation("amb@world_human_aa_smoke@male@idle_a", "idle_c");
-            TM.AddTask.UseMobilePhone(RND.Next(2500,3500));
-            TM.AddTask.Pause(500);
-            TM.Close();
-            missionScenarioPeds[0].Task.PerformSequence(TM);
-            TM.Dispose();
+            sequence.AddTask.FollowNavMeshTo(GetCoordsInDistance(missionTargetVehicle.Position, 2.8f));
+            sequence.AddTask.PlayAnimation("amb@world_human_aa_smoke@male@base", "base");
+            sequence.AddTask.PlayAnimation("amb@world_human_aa_smoke@male@idle_a", "idle_a");
+            sequence.AddTask.PlayAnimation("amb@world_human_aa_smoke@male@idle_a", "idle_c");
+            sequence.AddTask.UseMobilePhone(RND.Next(2500,3500));
+            sequence.AddTask.Pause(500);
+            sequence.Close();
+            missionScenarioPeds[0].Task.PerformSequence(sequence);
+            sequence.Dispose();
         }
         #endregion
 
-        public Vector3 GetNextPositionOnStreet(Vector3 pos, int radius1)
+        public Vector3 GetNextPositionOnStreet(Vector3 pos, int radius)
         {
             Vector3 SpawnPosition;
             OutputArgument outArgs = new OutputArgument();
-            Vector3 near = GetCoordsInDistance(pos, radius1);
+            Vector3 near = GetCoordsInDistance(pos, radius);
             // Node type 1 with a 3.0 search distance; when no node is found, the caller gets back
             // pos unchanged, not the offset point.
             bool found = Function.Call<bool>(Hash.GET_CLOSEST_VEHICLE_NODE, near.X, near.Y, near.Z, outArgs, 1, 3f, 0);
@@ -365,13 +365,13 @@ namespace VehicleMission
             {
                 // The transport marker is shown only while a transport mission is active, and
                 // hidden while the player drives the transport vehicle.
-                bool isTransportMissionBlipVisible = missionActive && missionLocation != null &&
+                bool isTransportMission = missionActive && missionLocation != null &&
                     missionLocation.Scenario == Location.ScenarioType.Transport;
 
-                bool isPlayerDrivingTransportVehicle = isTransportMissionBlipVisible && missionScenarioVehicles[0] != null &&
+                bool isPlayerDrivingTransportVehicle = isTransportMission && missionScenarioVehicles[0] != null &&
                     missionScenarioVehicles[0].Exists() && playerPed.CurrentVehicle == missionScenarioVehicles[0];
 
-                if (isTransportMissionBlipVisible)
+                if (isTransportMission)
                     missionBlip.Alpha = isPlayerDrivingTransportVehicle ? 0 : 250;
             }
             #endregion
@@ -380,12 +380,12 @@ namespace VehicleMission
             // Hide missionTargetBlip when player drives the target vehicle
             if (missionTargetBlip != null && missionTargetBlip.Exists())
             {
-                bool isTargetVehicleBlipVisible = missionActive && missionTargetConfirmed && missionTargetVehicle != null &&
+                bool isPlayerDrivingTargetVehicle = missionActive && missionTargetConfirmed && missionTargetVehicle != null &&
                     missionTargetVehicle.Exists() && playerPed.CurrentVehicle == missionTargetVehicle;
 
                 // The target marker is hidden while the player sits in a confirmed target vehicle
                 // and shown again at full alpha once they leave it.
-                missionTargetBlip.Alpha = isTargetVehicleBlipVisible ? 0 : 255;
+                missionTargetBlip.Alpha = isPlayerDrivingTargetVehicle ? 0 : 255;
             }
             #endregion
         }
@@ -426,7 +426,7 @@ namespace VehicleMission
             if (distToTarget < 40f)
                 return;
 
-            // ✅ All conditions met — start pursuit sequence
+            // All conditions met — start pursuit sequence
             pursuitSpawned = true;
 
             // Vehicle model
