@@ -491,9 +491,9 @@ false // drawOnEnts
 				if (wantedCars[i] != null)
 				{
 					// Reward is a percentage of the price. For 15% of 200000 this gives 30000
-					// before rounding. Slots with no car keep their previous sum value.
+					// before rounding. Slots with no car keep their previous maxRewards value.
 					float rewardValue = (float)(rewardPercentages[i] / 100d * wantedCars[i].Price);
-					sum[i] = RoundRewardToHundreds(rewardValue);
+					maxRewards[i] = RoundRewardToHundreds(rewardValue);
 				}
 			}
 		}

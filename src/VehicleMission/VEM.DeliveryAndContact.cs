@@ -207,27 +207,27 @@ namespace VehicleMission
 				string message = "";
 				if (wantedCarEntity == missionTargetVehicle)
 				{
-					// The special-delivery bonus is a share of sum for this slot and rises with
+					// The special-delivery bonus is a share of maxRewards for this slot and rises with
 					// condition: above 0.97 gets 35%, above 0.7 gets 25%, above 0.4 gets 20%,
 					// above 0.2 gets 15%, and 0.2 or below gets nothing.
 					if (condition > 0.97f)
 					{
-						specialDeliveryBonus = 0.35f * sum[wantedCarIndex];
+						specialDeliveryBonus = 0.35f * maxRewards[wantedCarIndex];
 						reward += specialDeliveryBonus;
 					}
 					else if (condition > 0.7f)
 					{
-						specialDeliveryBonus = 0.25f * sum[wantedCarIndex];
+						specialDeliveryBonus = 0.25f * maxRewards[wantedCarIndex];
 						reward += specialDeliveryBonus;
 					}
 					else if (condition > 0.4f)
 					{
-						specialDeliveryBonus = 0.2f * sum[wantedCarIndex];
+						specialDeliveryBonus = 0.2f * maxRewards[wantedCarIndex];
 						reward += specialDeliveryBonus;
 					}
 					else if (condition > 0.2f)
 					{
-						specialDeliveryBonus = 0.15f * sum[wantedCarIndex];
+						specialDeliveryBonus = 0.15f * maxRewards[wantedCarIndex];
 						reward += specialDeliveryBonus;
 					}
 				}
@@ -264,7 +264,7 @@ namespace VehicleMission
 				}
 				else
 				{
-					DrawNotificationVlad("Vehicle delivered", "Max:" + sum[wantedCarIndex] + "\nCondition: " + condition + "\nReward: " + Convert.ToInt32(reward) + "\nBonus: " + specialDeliveryBonus);
+					DrawNotificationVlad("Vehicle delivered", "Max:" + maxRewards[wantedCarIndex] + "\nCondition: " + condition + "\nReward: " + Convert.ToInt32(reward) + "\nBonus: " + specialDeliveryBonus);
 				}
 				Game.Player.Money += Convert.ToInt32(reward);
 				// EndMission runs before the vehicle is deleted, while missionTargetVehicle still

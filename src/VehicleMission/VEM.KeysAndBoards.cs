@@ -249,13 +249,13 @@ namespace VehicleMission
                 if (playerPed.IsInVehicle())
                 {
                     string note = Settings.GetValue("Notes", "notka", "");
-                    // Each save appends one more line to the stored note, and tempcounter gives
+                    // Each save appends one more line to the stored note, and savedLocationCount gives
                     // each new line a different variable name.
-                    note = note + " \n" + "public static Location Loc" + tempcounter + " = new Location(" + playerPed.Position.X + ",, " + playerPed.Position.Y + ",, " + playerPed.Position.Z + ",, " + Convert.ToInt32(playerPed.CurrentVehicle.Heading) + ",, Location.ZoneLevel.Rich,,, Location.ScenarioType.Parking" + ");";
+                    note = note + " \n" + "public static Location Loc" + savedLocationCount + " = new Location(" + playerPed.Position.X + ",, " + playerPed.Position.Y + ",, " + playerPed.Position.Z + ",, " + Convert.ToInt32(playerPed.CurrentVehicle.Heading) + ",, Location.ZoneLevel.Rich,,, Location.ScenarioType.Parking" + ");";
                     Settings.SetValue("Notes", "notka", note);
                     Settings.Save();
                     Notification.PostTicker("Saved: " + playerPed.CurrentVehicle.Position, false, false);
-                    tempcounter += 1;
+                    savedLocationCount += 1;
                 }
             }
             if (k.KeyCode == Keys.NumPad9 && debugMode)
@@ -263,11 +263,11 @@ namespace VehicleMission
                 if (playerPed.IsInVehicle())
                 {
                     string note = Settings.GetValue("Notes", "notka", "");
-                    note = note + " \n" + "public static Location Loc" + tempcounter + " = new Location(" + playerPed.Position.X + ",, " + playerPed.Position.Y + ",, " + playerPed.Position.Z + ",, " + Convert.ToInt32(playerPed.CurrentVehicle.Heading) + ",, Location.ZoneLevel.Rich,,, Location.ScenarioType.Drive" + ");";
+                    note = note + " \n" + "public static Location Loc" + savedLocationCount + " = new Location(" + playerPed.Position.X + ",, " + playerPed.Position.Y + ",, " + playerPed.Position.Z + ",, " + Convert.ToInt32(playerPed.CurrentVehicle.Heading) + ",, Location.ZoneLevel.Rich,,, Location.ScenarioType.Drive" + ");";
                     Settings.SetValue("Notes", "notka", note);
                     Settings.Save();
                     Notification.PostTicker("Saved: " + playerPed.CurrentVehicle.Position, false, false);
-                    tempcounter += 1;
+                    savedLocationCount += 1;
                 }
             }
             if (k.KeyCode == Keys.NumPad5 && debugMode)
@@ -275,11 +275,11 @@ namespace VehicleMission
                 if (playerPed.IsInVehicle())
                 {
                     string note = Settings.GetValue("Notes", "notka", "");
-                    note = note + " \n" + "public static Location Loc" + tempcounter + " = new Location(" + playerPed.Position.X + ",, " + playerPed.Position.Y + ",, " + playerPed.Position.Z + ",, " + Convert.ToInt32(playerPed.CurrentVehicle.Heading) + ",, Location.ZoneLevel.Mid,,, Location.ScenarioType.Parking" + ");";
+                    note = note + " \n" + "public static Location Loc" + savedLocationCount + " = new Location(" + playerPed.Position.X + ",, " + playerPed.Position.Y + ",, " + playerPed.Position.Z + ",, " + Convert.ToInt32(playerPed.CurrentVehicle.Heading) + ",, Location.ZoneLevel.Mid,,, Location.ScenarioType.Parking" + ");";
                     Settings.SetValue("Notes", "notka", note);
                     Settings.Save();
                     Notification.PostTicker("Saved: " + playerPed.CurrentVehicle.Position, false, false);
-                    tempcounter += 1;
+                    savedLocationCount += 1;
                 }
             }
             if (k.KeyCode == Keys.NumPad6 && debugMode)
@@ -287,11 +287,11 @@ namespace VehicleMission
                 if (playerPed.IsInVehicle())
                 {
                     string note = Settings.GetValue("Notes", "notka", "");
-                    note = note + " \n" + "public static Location Loc" + tempcounter + " = new Location(" + playerPed.Position.X + ",, " + playerPed.Position.Y + ",, " + playerPed.Position.Z + ",, " + Convert.ToInt32(playerPed.CurrentVehicle.Heading) + ",, Location.ZoneLevel.Mid,,, Location.ScenarioType.Drive" + ");";
+                    note = note + " \n" + "public static Location Loc" + savedLocationCount + " = new Location(" + playerPed.Position.X + ",, " + playerPed.Position.Y + ",, " + playerPed.Position.Z + ",, " + Convert.ToInt32(playerPed.CurrentVehicle.Heading) + ",, Location.ZoneLevel.Mid,,, Location.ScenarioType.Drive" + ");";
                     Settings.SetValue("Notes", "notka", note);
                     Settings.Save();
                     Notification.PostTicker("Saved: " + playerPed.CurrentVehicle.Position, false, false);
-                    tempcounter += 1;
+                    savedLocationCount += 1;
                 }
             }
             if (k.KeyCode == Keys.NumPad2 && debugMode)
@@ -299,11 +299,11 @@ namespace VehicleMission
                 if (playerPed.IsInVehicle())
                 {
                     string note = Settings.GetValue("Notes", "notka", "");
-                    note = note + " \n" + "public static Location Loc" + tempcounter + " = new Location(" + playerPed.Position.X + ",, " + playerPed.Position.Y + ",, " + playerPed.Position.Z + ",, " + Convert.ToInt32(playerPed.CurrentVehicle.Heading) + ",, Location.ZoneLevel.Poor,,, Location.ScenarioType.Parking" + ");";
+                    note = note + " \n" + "public static Location Loc" + savedLocationCount + " = new Location(" + playerPed.Position.X + ",, " + playerPed.Position.Y + ",, " + playerPed.Position.Z + ",, " + Convert.ToInt32(playerPed.CurrentVehicle.Heading) + ",, Location.ZoneLevel.Poor,,, Location.ScenarioType.Parking" + ");";
                     Settings.SetValue("Notes", "notka", note);
                     Settings.Save();
                     Notification.PostTicker("Saved: " + playerPed.CurrentVehicle.Position, false, false);
-                    tempcounter += 1;
+                    savedLocationCount += 1;
                 }
             }
             if (k.KeyCode == Keys.NumPad3 && debugMode)
@@ -311,11 +311,11 @@ namespace VehicleMission
                 if (playerPed.IsInVehicle())
                 {
                     string note = Settings.GetValue("Notes", "notka", "");
-                    note = note + " \n" + "public static Location Loc" + tempcounter + " = new Location(" + playerPed.Position.X + ",, " + playerPed.Position.Y + ",, " + playerPed.Position.Z + ",, " + Convert.ToInt32(playerPed.CurrentVehicle.Heading) + ",, Location.ZoneLevel.Poor, Location.ScenarioType.Drive" + ");";
+                    note = note + " \n" + "public static Location Loc" + savedLocationCount + " = new Location(" + playerPed.Position.X + ",, " + playerPed.Position.Y + ",, " + playerPed.Position.Z + ",, " + Convert.ToInt32(playerPed.CurrentVehicle.Heading) + ",, Location.ZoneLevel.Poor, Location.ScenarioType.Drive" + ");";
                     Settings.SetValue("Notes", "notka", note);
                     Settings.Save();
                     Notification.PostTicker("Saved: " + playerPed.CurrentVehicle.Position, false, false);
-                    tempcounter += 1;
+                    savedLocationCount += 1;
                 }
             }
             if (k.KeyCode == Keys.T && debugMode)

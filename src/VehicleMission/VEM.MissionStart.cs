@@ -491,7 +491,7 @@ namespace VehicleMission
             // RND.Next excludes its upper bound, so the share runs from minimum to maximum minus
             // 1. For example, a 20% share of a 250000 car is 50000 before rounding to hundreds.
             rewardPercentages[5] = RND.Next(minimumRewardPercentage, maximumRewardPercentage);
-            sum[5] = RoundRewardToHundreds((float)((rewardPercentages[5] / 100d) * wantedCars[5].Price));
+            maxRewards[5] = RoundRewardToHundreds((float)((rewardPercentages[5] / 100d) * wantedCars[5].Price));
         }
 
         private void AddMissionBlips()

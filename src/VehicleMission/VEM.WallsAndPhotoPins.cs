@@ -195,7 +195,7 @@ namespace VehicleMission
                 string newTextState = "";
                 for (int i = 0; i < 5; i++)
                 {
-                    if (wantedCars[i] != null) newTextState += wantedCars[i].Name + sum[i].ToString();
+                    if (wantedCars[i] != null) newTextState += wantedCars[i].Name + maxRewards[i].ToString();
                 }
 
                 // The movies are only updated when the concatenated names and prices change, so a
@@ -220,7 +220,7 @@ namespace VehicleMission
                             // must keep that split.
                             wallScaleforms[usedIdx + 5].CallFunction(
                                 "SET_PLAYER_NAME",
-                                FormatWallText(sum[i].ToString("C0", new System.Globalization.CultureInfo("en-US")))
+                                FormatWallText(maxRewards[i].ToString("C0", new System.Globalization.CultureInfo("en-US")))
                             );
 
                             usedIdx++;

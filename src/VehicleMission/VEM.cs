@@ -49,7 +49,7 @@ namespace VehicleMission
         // --- Jeremy's Missions ---
         Vehicle wantedCarEntity;
         /// <summary>
-        /// The wanted list holds 6 cars. The arrays sum and rewardPercentages are parallel to it,
+        /// The wanted list holds 6 cars. The arrays maxRewards and rewardPercentages are parallel to it,
         /// one entry per list slot.
         /// </summary>
         Car[] wantedCars = new Car[6];
@@ -59,7 +59,7 @@ namespace VehicleMission
         bool isVehicleDelivered = false;
         bool isWantedCarMessageSeen = false;
         float specialDeliveryBonus = 0f;
-        int[] sum = new int[6];
+        int[] maxRewards = new int[6];
         int[] rewardPercentages = new int[6];
         int maximumRewardPercentage;
         int minimumRewardPercentage;
@@ -187,7 +187,7 @@ namespace VehicleMission
         long nextAskForMissionTime = 0;
         int newVehicles = 0;
 
-        int tempcounter = 0;
+        int savedLocationCount = 0;
         long nextParkingCheckTime = 0;
 
         private const string BoardTextureDictName = "lgm_dlc_lts_creator";
@@ -282,7 +282,7 @@ namespace VehicleMission
         int boardPhotoCaptureOffsetX = 55;
         int boardPhotoCaptureOffsetY = 200;
         string boardFontName = "$Font2";
-        readonly Model boardLightModel = new Model("prop_oldlight_01b");
+        readonly Model boardLightModel = new Model(BoardLightModelName);
         readonly Prop[] boardLights = new Prop[4];
         bool boardLightsSpawned = false;
         int nextBoardLightRespawnCheckTime = 0;

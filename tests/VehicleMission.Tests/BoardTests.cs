@@ -90,7 +90,7 @@ namespace VehicleMission.Tests
 		{
 			var vem = new VEM();
 			((Car[])typeof(VEM).GetField("wantedCars", Private).GetValue(vem))[2] = null;
-			Set(vem, "sum", new[] { 100, 200, 300, 400, 500, 0 });
+			Set(vem, "maxRewards", new[] { 100, 200, 300, 400, 500, 0 });
 			Set(vem, "garageDoorsLocked", false);
 			Call(vem, "DrawWantedListOnWalls3D");
 		}
