@@ -478,7 +478,7 @@ namespace VehicleMission
 
         private void CheckMissingImages()
         {
-            var eligible = Cars.CarList.FindAll(new Predicate<Car>(IsEligibleForWantedList));
+            var eligible = Cars.CarList.FindAll(IsEligibleForWantedList);
             // Image keys are matched by the upper-cased display name, so vehicleImagePaths must be
             // keyed in upper case.
             var missing = eligible

@@ -242,13 +242,13 @@ namespace VehicleMission
                 for (int i = 0; i < boardLocations.Length; i++)
                 {
                     Vector3 pos = boardLocations[i];
-                    double ang2 = (boardRotations[i].Z * Math.PI / 180.0);
-                    float cosA = (float)Math.Cos(ang2);
-                    float sinA = (float)Math.Sin(ang2);
+                    double angle = (boardRotations[i].Z * Math.PI / 180.0);
+                    float cosA = (float)Math.Cos(angle);
+                    float sinA = (float)Math.Sin(angle);
 
                     Prop boardProp = (whiteboards[i] != null && whiteboards[i].Exists()) ? whiteboards[i] : null;
                     Vector3 baseLeftPos;
-                    Vector3 textDir, photoDir, upVec, forwardVec;
+                    Vector3 textDir, pricePos, upVec, forwardVec;
                     if (boardProp != null)
                     {
                         baseLeftPos = boardProp.LeftPosition;
@@ -265,7 +265,7 @@ namespace VehicleMission
                         // Without photos the price column uses its own offset, so prices shift
                         // into the space the photos would have taken.
                         float priceColumnOffsetUsed = boardPhotosAvailable ? priceColumnOffset : priceColumnOffsetNoPhotos;
-                        photoDir = baseLeftPos + textDir * priceColumnOffsetUsed + upVec * textLocalOffset.Z + playerFacingForward * textForwardFromBoard;
+                        pricePos = baseLeftPos + textDir * priceColumnOffsetUsed + upVec * textLocalOffset.Z + playerFacingForward * textForwardFromBoard;
                     }
                     else
                     {
@@ -276,9 +276,9 @@ namespace VehicleMission
                         float leftY = pos.Y + (nameColumnCenter * sinA) + (textLocalOffset.Y * cosA);
                         baseLeftPos = new Vector3(leftX, leftY, pos.Z + textLocalOffset.Z);
                         float priceColumnOffsetUsed = boardPhotosAvailable ? priceColumnOffset : priceColumnOffsetNoPhotos;
-                        float photoX = pos.X + (priceColumnOffsetUsed * cosA) - (textLocalOffset.Y * sinA);
-                        float photoY = pos.Y + (priceColumnOffsetUsed * sinA) + (textLocalOffset.Y * cosA);
-                        photoDir = new Vector3(photoX, photoY, pos.Z + textLocalOffset.Z);
+                        float priceX = pos.X + (priceColumnOffsetUsed * cosA) - (textLocalOffset.Y * sinA);
+                        float priceY = pos.Y + (priceColumnOffsetUsed * sinA) + (textLocalOffset.Y * cosA);
+                        pricePos = new Vector3(priceX, priceY, pos.Z + textLocalOffset.Z);
 
                         upVec = new Vector3(0f, 0f, 1f);
                         pos = baseLeftPos;
@@ -289,13 +289,13 @@ namespace VehicleMission
 
                     if (distToBoard < 40f)
                     {
-                        for (int side = 0; side < 5; side++)
+                        for (int row = 0; row < 5; row++)
                         {
                             // Vertical step down
-                            Vector3 offsetVertical = upVec * (side * 0.33f);
+                            Vector3 offsetVertical = upVec * (row * 0.33f);
 
                             // The names
-                            var nameScf = wallScaleforms[side];
+                            var nameScf = wallScaleforms[row];
                             Vector3 nameRenderPos = pos - offsetVertical;
                             Function.Call(
                                 Hash.DRAW_SCALEFORM_MOVIE_3D_SOLID,
@@ -308,12 +308,12 @@ namespace VehicleMission
                             );
 
                             // The prices
-                            var photoScf = wallScaleforms[side + 5];
-                            Vector3 photoRenderPos = photoDir - offsetVertical;
+                            var priceScf = wallScaleforms[row + 5];
+                            Vector3 priceRenderPos = pricePos - offsetVertical;
                             Function.Call(
                                 Hash.DRAW_SCALEFORM_MOVIE_3D_SOLID,
-                                photoScf.Handle,
-                                photoRenderPos.X, photoRenderPos.Y, photoRenderPos.Z,
+                                priceScf.Handle,
+                                priceRenderPos.X, priceRenderPos.Y, priceRenderPos.Z,
                                 visualRot.X, visualRot.Y, visualRot.Z,
                                 2.0f, 2.0f, 2.0f,
                                 2.0f * 0.74f, 2.0f * 0.74f, 2.0f * 0.74f,
