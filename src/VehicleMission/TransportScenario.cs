@@ -101,17 +101,18 @@ namespace VehicleMission
         private System.Globalization.NumberFormatInfo dot = new System.Globalization.NumberFormatInfo();
 
         /// <summary>
-        /// xxx counts the X-key presses (0, 1, 2). x1..x3 and h1..h3 hold the three recorded
-        /// positions and headings until the third press writes them out.
+        /// recordedCount counts the X-key presses (0, 1, 2). recordedPosition1..3 and
+        /// recordedHeading1..3 hold the three recorded positions and headings until the third
+        /// press writes them out.
         /// </summary>
-        private int xxx = 0;
-        private Vector3 x1 = Vector3.Zero;
-        private Vector3 x2 = Vector3.Zero;
-        private Vector3 x3 = Vector3.Zero;
+        private int recordedCount = 0;
+        private Vector3 recordedPosition1 = Vector3.Zero;
+        private Vector3 recordedPosition2 = Vector3.Zero;
+        private Vector3 recordedPosition3 = Vector3.Zero;
 
-        private float h1 = 0;
-        private float h2 = 0;
-        private float h3 = 0;
+        private float recordedHeading1 = 0;
+        private float recordedHeading2 = 0;
+        private float recordedHeading3 = 0;
 
         /// <summary>
         /// Z-key debug toggle: 0 places the flatbed about 100 m from the garage, and 1 snaps it
@@ -153,7 +154,7 @@ namespace VehicleMission
             // unloads it if it is already attached to this flatbed.
             if (e.KeyCode == Keys.Home && VEM.debugMode)
             {
-                if (playerPed.IsInVehicle() && playerPed.CurrentVehicle.Model == (Model)VehicleHash.Flatbed)
+                if (playerPed.IsInVehicle() && playerPed.CurrentVehicle.Model == VehicleHash.Flatbed)
                 {
                     // A fresh vehicle is picked only when none is held or the held one is no
                     // longer attached, so a loaded car stays the target for unloading.
@@ -214,28 +215,28 @@ namespace VehicleMission
                 {
                     // Three presses record garage approach, unload spot and final parking spot, in
                     // the order TransportDestination's constructor takes them.
-                    if (xxx == 0)
+                    if (recordedCount == 0)
                     {
-                        x1 = playerPed.CurrentVehicle.Position;
-                        h1 = playerPed.CurrentVehicle.Heading;
-                        xxx++;
+                        recordedPosition1 = playerPed.CurrentVehicle.Position;
+                        recordedHeading1 = playerPed.CurrentVehicle.Heading;
+                        recordedCount++;
                         GTA.UI.Screen.ShowSubtitle("1", 500);
                         return ;
                     }
 
-                    if (xxx == 1)
+                    if (recordedCount == 1)
                     {
-                        x2 = playerPed.CurrentVehicle.Position;
-                        h2 = playerPed.CurrentVehicle.Heading;
-                        xxx++;
+                        recordedPosition2 = playerPed.CurrentVehicle.Position;
+                        recordedHeading2 = playerPed.CurrentVehicle.Heading;
+                        recordedCount++;
                         GTA.UI.Screen.ShowSubtitle("2", 500);
                         return ;
                     }
 
-                    if (xxx == 2)
+                    if (recordedCount == 2)
                     {
-                        x3 = playerPed.CurrentVehicle.Position;
-                        h3 = playerPed.CurrentVehicle.Heading;
+                        recordedPosition3 = playerPed.CurrentVehicle.Position;
+                        recordedHeading3 = playerPed.CurrentVehicle.Heading;
                         string saveString;
 
                         // Random name of one letter plus four digits (each 0-8, because Next's
@@ -247,12 +248,12 @@ namespace VehicleMission
                         // Appends a ready-to-paste C# field declaration to the
                         // Notes/garagelocations setting, keeping earlier entries. Each vector is
                         // written as "X.Yf" using the invariant dot separator.
-                        saveString = saveString + "\n" + "public static TransportDestination " + x.ToString() + RND.Next(0, 9).ToString() + RND.Next(0, 9).ToString() + RND.Next(0, 9).ToString() + RND.Next(0, 9).ToString() + " = new TransportDestination(new Vector3(" + x1.X.ToString(dot) + "f, " + x1.Y.ToString(dot) + "f,"+ x1.Z.ToString(dot) + "f)," + h1.ToString(dot) + "f, new Vector3(" + x2.X.ToString(dot) + "f, "  + x2.Y.ToString(dot) + "f," + x2.Z.ToString(dot) + "f)," + h2.ToString(dot) + "f, new Vector3(" + x3.X.ToString(dot) + "f, "  + x3.Y.ToString(dot) + "f," + x3.Z.ToString(dot) + "f)," + h3.ToString(dot) + "f);";
+                        saveString = saveString + "\n" + "public static TransportDestination " + x.ToString() + RND.Next(0, 9).ToString() + RND.Next(0, 9).ToString() + RND.Next(0, 9).ToString() + RND.Next(0, 9).ToString() + " = new TransportDestination(new Vector3(" + recordedPosition1.X.ToString(dot) + "f, " + recordedPosition1.Y.ToString(dot) + "f,"+ recordedPosition1.Z.ToString(dot) + "f)," + recordedHeading1.ToString(dot) + "f, new Vector3(" + recordedPosition2.X.ToString(dot) + "f, "  + recordedPosition2.Y.ToString(dot) + "f," + recordedPosition2.Z.ToString(dot) + "f)," + recordedHeading2.ToString(dot) + "f, new Vector3(" + recordedPosition3.X.ToString(dot) + "f, "  + recordedPosition3.Y.ToString(dot) + "f," + recordedPosition3.Z.ToString(dot) + "f)," + recordedHeading3.ToString(dot) + "f);";
                         Settings.SetValue("Notes", "garagelocations", saveString);
                         Settings.Save();
 
                         GTA.UI.Screen.ShowSubtitle("~g~Lokacja dodana", 1500);
-                        xxx = 0;
+                        recordedCount = 0;
                     }
                 }
             }
@@ -657,12 +658,12 @@ namespace VehicleMission
                         VEM.missionTargetVehicle.Doors[VehicleDoorIndex.FrontLeftDoor].Close();
                     }
 
-                    // flag is true when the player sits in the flatbed. That alone is enough to
-                    // turn the convoy hostile.
-                    bool flag = (playerPed.IsInVehicle() && playerPed.CurrentVehicle == VEM.missionScenarioVehicles[0]);
+                    // The player sitting in the flatbed is enough on its own to turn the convoy
+                    // hostile.
+                    bool playerInFlatbed = (playerPed.IsInVehicle() && playerPed.CurrentVehicle == VEM.missionScenarioVehicles[0]);
                     bool provoked = IsTransportProvoked();
 
-                    if (provoked || flag)
+                    if (provoked || playerInFlatbed)
                         ActivateConvoyHostility();
 
                     if (convoyHostile)
@@ -674,7 +675,7 @@ namespace VehicleMission
                         // tick would keep restarting the AI tasks.
                         if (Game.GameTime >= nextHostileRefreshTime)
                         {
-                            if (flag)
+                            if (playerInFlatbed)
                                 MakeFlatbedDriverAttackPlayer();
 
                             MakeEscortAttackPlayerFromVehicles();
@@ -684,7 +685,7 @@ namespace VehicleMission
 
                     // The player is driving the flatbed with the car still loaded, so the stage
                     // becomes overtaken and the destination blip is removed.
-                    if (flag && VEM.missionTargetVehicle.IsAttachedTo(VEM.missionScenarioVehicles[0]))
+                    if (playerInFlatbed && VEM.missionTargetVehicle.IsAttachedTo(VEM.missionScenarioVehicles[0]))
                     {
                         currentStage = TransportStage.TransportOvertaken;
                         ActivateConvoyHostility();
@@ -909,17 +910,17 @@ namespace VehicleMission
         private Vehicle GetEmptyVehicle(Ped ped)
         {
 
-            Vehicle tmp = null;
+            Vehicle result = null;
 
             foreach(Vehicle veh in World.GetNearbyVehicles(ped.Position, 40))
             {
                 if (veh != VEM.missionScenarioVehicles[0] && veh != VEM.missionTargetVehicle && (playerPed.CurrentVehicle == null || playerPed.IsInVehicle() && veh != playerPed.CurrentVehicle))
                 {
-                    tmp = veh;
+                    result = veh;
                 }
             }
 
-            return tmp;
+            return result;
         }
 
         public static List<TransportDestination> DestinationList = new List<TransportDestination>();
@@ -951,14 +952,14 @@ namespace VehicleMission
             currentStage = TransportStage.TransportInProgress;
             Model vehModel = new Model(VehicleHash.Flatbed);
             vehModel.Request();
-            int num = 0;
+            int loadAttempts = 0;
 
             // Waits at most 100 yields for the model. If it has not loaded, no flatbed is spawned
             // and the stage goes back to WaitingForMission, so the next tick tries again.
-            while (!vehModel.IsLoaded && num < 100)
+            while (!vehModel.IsLoaded && loadAttempts < 100)
             {
                 Script.Yield();
-                num++;
+                loadAttempts++;
             }
 
             if (!vehModel.IsLoaded)
@@ -979,22 +980,22 @@ namespace VehicleMission
             vehModel.MarkAsNoLongerNeeded();
 
 
-            Model skinHash = new Model(-261389155);
-            skinHash.Request();
-            num = 0;
+            Model driverModel = new Model(-261389155);
+            driverModel.Request();
+            loadAttempts = 0;
 
             // Unlike the flatbed model, the ped model is not checked after the wait.
-            while (!skinHash.IsLoaded && num < 100)
+            while (!driverModel.IsLoaded && loadAttempts < 100)
             {
                 Script.Yield();
-                num++;
+                loadAttempts++;
             }
 
             if (VEM.missionScenarioVehicles[0].Driver != null)
                 VEM.missionScenarioVehicles[0].Driver.Delete();
 
             // Created near the truck and then seated directly, so the spawn point is irrelevant.
-            VEM.missionScenarioPeds[0] = World.CreatePed(skinHash, VEM.missionScenarioVehicles[0].Position.Around(20f));
+            VEM.missionScenarioPeds[0] = World.CreatePed(driverModel, VEM.missionScenarioVehicles[0].Position.Around(20f));
             VEM.missionScenarioPeds[0].SetIntoVehicle(VEM.missionScenarioVehicles[0], VehicleSeat.Driver);
             VEM.missionScenarioPeds[0].IsPersistent = true;
             VEM.missionScenarioPeds[0].KeepTaskWhenMarkedAsNoLongerNeeded = true;
@@ -1006,7 +1007,7 @@ namespace VehicleMission
 
             Function.Call((Hash)8116279360099375049, VEM.missionScenarioPeds[0], 0, 0);
 
-            skinHash.MarkAsNoLongerNeeded();
+            driverModel.MarkAsNoLongerNeeded();
 
             // The car must be attached before the destination is chosen and the truck is moved, so
             // it moves with the flatbed.
@@ -1095,9 +1096,9 @@ namespace VehicleMission
                     GTA.UI.Screen.FadeOut(500);
                     Script.Wait(500);
 
-                    int hour = (int)Function.Call<int>(Hash.GET_CLOCK_HOURS);
-                    int minute = (int)Function.Call<int>(Hash.GET_CLOCK_MINUTES);
-                    int seconds = (int)Function.Call<int>(Hash.GET_CLOCK_SECONDS);
+                    int hour = Function.Call<int>(Hash.GET_CLOCK_HOURS);
+                    int minute = Function.Call<int>(Hash.GET_CLOCK_MINUTES);
+                    int seconds = Function.Call<int>(Hash.GET_CLOCK_SECONDS);
 
                     minute = minute + 10;
                     if (minute >= 60)

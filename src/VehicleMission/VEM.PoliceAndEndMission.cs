@@ -499,8 +499,8 @@ namespace VehicleMission
         private void GetLocalPoliceModels(Vector3 position, out List<Model> copModels, out List<Model> copCarModels)
         {
             // Default: Los Santos PD
-            copModels = new List<Model> { (Model)PedHash.Cop01SMY, (Model)PedHash.Cop01SFY };
-            copCarModels = new List<Model> { (Model)VehicleHash.Police, (Model)VehicleHash.Police2, (Model)VehicleHash.Police3 };
+            copModels = new List<Model> { PedHash.Cop01SMY, PedHash.Cop01SFY };
+            copCarModels = new List<Model> { VehicleHash.Police, VehicleHash.Police2, VehicleHash.Police3 };
 
             // A position whose zone is not in ZoneList keeps the Los Santos defaults; only the
             // four rural districts switch to sheriff models.
@@ -510,8 +510,8 @@ namespace VehicleMission
                 // Blaine County & Rural Areas: Sheriff visuals.
                 if (currentZone.DistrictName == "BlaineCounty" || currentZone.DistrictName == "GrandSenoraDesert" || currentZone.DistrictName == "SanChianskiMountainRange" || currentZone.DistrictName == "FortZancudo")
                 {
-                    copModels = new List<Model> { (Model)PedHash.Sheriff01SMY, (Model)PedHash.Sheriff01SFY }; 
-                    copCarModels = new List<Model> { (Model)VehicleHash.Sheriff, (Model)VehicleHash.Sheriff2 };
+                    copModels = new List<Model> { PedHash.Sheriff01SMY, PedHash.Sheriff01SFY }; 
+                    copCarModels = new List<Model> { VehicleHash.Sheriff, VehicleHash.Sheriff2 };
                 }
             }
         }

@@ -188,7 +188,7 @@ namespace VehicleMission
             missionDestinationBlip.Scale   = 0.6F;
             if (!debugMode) missionDestinationBlip.Alpha = 0;
 
-            Function.Call(unchecked((Hash)0x9B62392B474F44A0), missionTargetVehicle, false);
+            Function.Call(Hash.CREATE_RANDOM_PED_AS_DRIVER, missionTargetVehicle, false);
             missionScenarioPeds[0] = missionTargetVehicle.Driver;
             // With no driver there is no route, no passenger and no weapons.
             if (missionScenarioPeds[0] == null) return;

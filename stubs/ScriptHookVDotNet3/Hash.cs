@@ -1,6 +1,6 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.Native: the natives the mod calls by name. Their values
-// are the stand-in's own (CREATE_RANDOM_PED_AS_DRIVER has the game's, as the mod also calls it by
-// number); the stand-in answers them in Function.Call (see Native.cs).
+// are the stand-in's own (CREATE_RANDOM_PED_AS_DRIVER has the game's); the stand-in answers them
+// in Function.Call (see Native.cs).
 namespace GTA.Native
 {
 	public enum Hash : ulong
