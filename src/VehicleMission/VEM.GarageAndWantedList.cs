@@ -27,10 +27,10 @@ namespace VehicleMission
 			int objGarage3 = -190780785;
 			int objGarage4 = -1212275031;
 
-			int xInst = Function.Call<int>(Hash.GET_CLOSEST_OBJECT_OF_TYPE, (InputArgument)523.8579f, (InputArgument)167.7482f, (InputArgument)100.5352f, (InputArgument)20f, (InputArgument)objGarage1, (InputArgument)false, (InputArgument)false, (InputArgument)false);
-			int yInst = Function.Call<int>(Hash.GET_CLOSEST_OBJECT_OF_TYPE, (InputArgument)947.2633f, (InputArgument)(-1697.976f), (InputArgument)29.33645f, (InputArgument)20f, (InputArgument)objGarage2, (InputArgument)false, (InputArgument)false, (InputArgument)false);
-			int zInst = Function.Call<int>(Hash.GET_CLOSEST_OBJECT_OF_TYPE, (InputArgument)258.6733f, (InputArgument)2589.273f, (InputArgument)44.954f, (InputArgument)20f, (InputArgument)objGarage3, (InputArgument)false, (InputArgument)false, (InputArgument)false);
-			int wInst = Function.Call<int>(Hash.GET_CLOSEST_OBJECT_OF_TYPE, (InputArgument)(-1360.1f), (InputArgument)(-757.478f), (InputArgument)22.3f, (InputArgument)20f, (InputArgument)objGarage4, (InputArgument)false, (InputArgument)false, (InputArgument)false);
+			int garageDoor1 = Function.Call<int>(Hash.GET_CLOSEST_OBJECT_OF_TYPE, 523.8579f, 167.7482f, 100.5352f, 20f, objGarage1, false, false, false);
+			int garageDoor2 = Function.Call<int>(Hash.GET_CLOSEST_OBJECT_OF_TYPE, 947.2633f, -1697.976f, 29.33645f, 20f, objGarage2, false, false, false);
+			int garageDoor3 = Function.Call<int>(Hash.GET_CLOSEST_OBJECT_OF_TYPE, 258.6733f, 2589.273f, 44.954f, 20f, objGarage3, false, false, false);
+			int garageDoor4 = Function.Call<int>(Hash.GET_CLOSEST_OBJECT_OF_TYPE, -1360.1f, -757.478f, 22.3f, 20f, objGarage4, false, false, false);
 
 
 			if ((currentCharacterName == "Michael" && contactCreatedMichael) || (currentCharacterName == "Franklin" && contactCreatedFranklin) || (currentCharacterName == "Trevor" && contactCreatedTrevor))
@@ -45,104 +45,104 @@ namespace VehicleMission
 				// A lookup result of 0 means the door object was not found within 20 units,
 				// usually because that area is not loaded yet. Registration is retried on later
 				// calls once the object exists.
-				if (xInst != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, (InputArgument)hashGarage1))
+				if (garageDoor1 != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, hashGarage1))
 				{
 					// Register the door with the door system
 
-					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, xInst, false);
+					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, garageDoor1, false);
 
 					Function.Call(Hash.ADD_DOOR_TO_SYSTEM, hashGarage1, objGarage1, gCoords.X, gCoords.Y, gCoords.Z, false, true, false);
 				}
-				if (yInst != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, (InputArgument)hashGarage2))
+				if (garageDoor2 != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, hashGarage2))
 				{
 					// Register the door with the door system
-					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, yInst, false);
+					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, garageDoor2, false);
 
 					Function.Call(Hash.ADD_DOOR_TO_SYSTEM, hashGarage2, objGarage2, gCoords.X, gCoords.Y, gCoords.Z, false, true, false);
 				}
-				if (zInst != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, (InputArgument)hashGarage3))
+				if (garageDoor3 != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, hashGarage3))
 				{
 					// Register the door with the door system
-					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, zInst, false);
+					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, garageDoor3, false);
 
 					Function.Call(Hash.ADD_DOOR_TO_SYSTEM, hashGarage3, objGarage3, gCoords.X, gCoords.Y, gCoords.Z, false, true, false);
 				}
-				if (wInst != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, (InputArgument)hashGarage4))
+				if (garageDoor4 != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, hashGarage4))
 				{
 					// Register the door with the door system
-					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, wInst, false);
+					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, garageDoor4, false);
 
 					Function.Call(Hash.ADD_DOOR_TO_SYSTEM, hashGarage4, objGarage4, gCoords.X, gCoords.Y, gCoords.Z, false, true, false);
 				}
 
 				if (garageDoorsLocked) // Garage should be locked
 				{
-					if (xInst != 0)
+					if (garageDoor1 != 0)
 					{
 						//Close and lock doors
 						Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage1, 1, false, false);
 						// An automatic distance of 0 stops the door from opening as the player
 						// approaches, and freezing the entity stops it from being pushed open.
 						Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage1, 0.0f, false, false);
-						Function.Call(Hash.FREEZE_ENTITY_POSITION, xInst, true);
+						Function.Call(Hash.FREEZE_ENTITY_POSITION, garageDoor1, true);
 					}
-					if (yInst != 0)
+					if (garageDoor2 != 0)
 					{
 						//Close and lock doors
 						Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage2, 1, false, false);
 						Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage2, 0.0f, false, false);
-						Function.Call(Hash.FREEZE_ENTITY_POSITION, yInst, true);
+						Function.Call(Hash.FREEZE_ENTITY_POSITION, garageDoor2, true);
 
 					}
-					if (zInst != 0)
+					if (garageDoor3 != 0)
 					{
 						//Close and lock doors
 						Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage3, 1, false, false);
 						Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage3, 0.0f, false, false);
-						Function.Call(Hash.FREEZE_ENTITY_POSITION, zInst, true);
+						Function.Call(Hash.FREEZE_ENTITY_POSITION, garageDoor3, true);
 					}
-					if (wInst != 0)
+					if (garageDoor4 != 0)
 					{
 						//Close and lock doors
 						Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage4, 1, false, false);
 						Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage4, 0.0f, false, false);
-						Function.Call(Hash.FREEZE_ENTITY_POSITION, wInst, true);
+						Function.Call(Hash.FREEZE_ENTITY_POSITION, garageDoor4, true);
 					}
 				}
 				else if (!garageDoorsLocked)
 				{
-					if (xInst != 0)
+					if (garageDoor1 != 0)
 					{
 						//Unlock doors
 						Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage1, 0, false, false);
 						// The automatic distance set to 0 while locked is raised again, so the door
 						// opens as the player approaches.
 						Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage1, 30.0f, false, false);
-						Function.Call(Hash.FREEZE_ENTITY_POSITION, xInst, false);
+						Function.Call(Hash.FREEZE_ENTITY_POSITION, garageDoor1, false);
 
 					}
-					if (yInst != 0)
+					if (garageDoor2 != 0)
 					{
 						//Unlock doors
 						Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage2, 0, false, false);
 						Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage2, 30.0f, false, false);
-						Function.Call(Hash.FREEZE_ENTITY_POSITION, yInst, false);
+						Function.Call(Hash.FREEZE_ENTITY_POSITION, garageDoor2, false);
 
 					}
-					if (zInst != 0)
+					if (garageDoor3 != 0)
 					{
 						//Unlock doors
 						Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage3, 0, false, false);
 						Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage3, 30.0f, false, false);
-						Function.Call(Hash.FREEZE_ENTITY_POSITION, zInst, false);
+						Function.Call(Hash.FREEZE_ENTITY_POSITION, garageDoor3, false);
 
 					}
-					if (wInst != 0)
+					if (garageDoor4 != 0)
 					{
 						//Unlock doors
 						Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage4, 0, false, false);
 						Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage4, 30.0f, false, false);
-						Function.Call(Hash.FREEZE_ENTITY_POSITION, wInst, false);
+						Function.Call(Hash.FREEZE_ENTITY_POSITION, garageDoor4, false);
 
 					}
 				}
@@ -173,60 +173,60 @@ namespace VehicleMission
 				garageDoorsLocked = true; // Locking the door when it's not the player's mission.
 
 				//Register
-				if (xInst != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, (InputArgument)hashGarage1))
+				if (garageDoor1 != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, hashGarage1))
 				{
 					// Register the door with the door system
 
-					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, xInst, false);
+					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, garageDoor1, false);
 
 					Function.Call(Hash.ADD_DOOR_TO_SYSTEM, hashGarage1, objGarage1, gCoords.X, gCoords.Y, gCoords.Z, false, true, false);
 				}
-				if (yInst != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, (InputArgument)hashGarage2))
+				if (garageDoor2 != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, hashGarage2))
 				{
 					// Register the door with the door system
-					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, yInst, false);
+					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, garageDoor2, false);
 
 					Function.Call(Hash.ADD_DOOR_TO_SYSTEM, hashGarage2, objGarage2, gCoords.X, gCoords.Y, gCoords.Z, false, true, false);
 				}
-				if (zInst != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, (InputArgument)hashGarage3))
+				if (garageDoor3 != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, hashGarage3))
 				{
 					// Register the door with the door system
-					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, zInst, false);
+					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, garageDoor3, false);
 
 					Function.Call(Hash.ADD_DOOR_TO_SYSTEM, hashGarage3, objGarage3, gCoords.X, gCoords.Y, gCoords.Z, false, true, false);
 				}
-				if (wInst != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, (InputArgument)hashGarage4))
+				if (garageDoor4 != 0 && !Function.Call<bool>(Hash.IS_DOOR_REGISTERED_WITH_SYSTEM, hashGarage4))
 				{
 					// Register the door with the door system
-					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, wInst, false);
+					Vector3 gCoords = Function.Call<Vector3>(Hash.GET_ENTITY_COORDS, garageDoor4, false);
 
 					Function.Call(Hash.ADD_DOOR_TO_SYSTEM, hashGarage4, objGarage4, gCoords.X, gCoords.Y, gCoords.Z, false, true, false);
 				}
 
 				//Close and lock doors
-				if (xInst != 0)
+				if (garageDoor1 != 0)
 				{
 					Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage1, 1, false, false);
 					Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage1, 0.0f, false, false);
-					Function.Call(Hash.FREEZE_ENTITY_POSITION, xInst, true);
+					Function.Call(Hash.FREEZE_ENTITY_POSITION, garageDoor1, true);
 				}
-				if (yInst != 0)
+				if (garageDoor2 != 0)
 				{
 					Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage2, 1, false, false);
 					Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage2, 0.0f, false, false);
-					Function.Call(Hash.FREEZE_ENTITY_POSITION, yInst, true);
+					Function.Call(Hash.FREEZE_ENTITY_POSITION, garageDoor2, true);
 				}
-				if (zInst != 0)
+				if (garageDoor3 != 0)
 				{
 					Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage3, 1, false, false);
 					Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage3, 0.0f, false, false);
-					Function.Call(Hash.FREEZE_ENTITY_POSITION, zInst, true);
+					Function.Call(Hash.FREEZE_ENTITY_POSITION, garageDoor3, true);
 				}
-				if (wInst != 0)
+				if (garageDoor4 != 0)
 				{
 					Function.Call(Hash.DOOR_SYSTEM_SET_DOOR_STATE, hashGarage4, 1, false, false);
 					Function.Call(Hash.DOOR_SYSTEM_SET_AUTOMATIC_DISTANCE, hashGarage4, 0.0f, false, false);
-					Function.Call(Hash.FREEZE_ENTITY_POSITION, wInst, true);
+					Function.Call(Hash.FREEZE_ENTITY_POSITION, garageDoor4, true);
 				}
 
 				//Notify
@@ -270,30 +270,30 @@ namespace VehicleMission
 			{
 				string section = "ADDONVEHICLE" + i.ToString();
 
-				string prefix = Settings.GetValue(section.ToString(), "ModelName", "");
-				if (prefix != "")
+				string modelName = Settings.GetValue(section, "ModelName", "");
+				if (modelName != "")
 				{
 					// Entries with model name "GTR" are skipped. An empty ZoneType, or a value
 					// other than Poor, Mid or Rich, also adds nothing.
-					if (prefix != "GTR")
+					if (modelName != "GTR")
 					{
-						string name = Settings.GetValue(section.ToString(), "DisplayName", "");
-						int price = Settings.GetValue(section.ToString(), "Price", 0);
-						string zone = Settings.GetValue(section.ToString(), "ZoneType", "");
+						string name = Settings.GetValue(section, "DisplayName", "");
+						int price = Settings.GetValue(section, "Price", 0);
+						string zone = Settings.GetValue(section, "ZoneType", "");
 
 						if (zone == "Poor")
 						{
 							// The new Car is not stored here, so it is expected to add itself to
 							// Cars.CarList in its constructor.
-							new Car(name, prefix, price, prefix, Location.ZoneLevel.Poor, false, false);
+							new Car(name, modelName, price, modelName, Location.ZoneLevel.Poor, false, false);
 						}
 						else if (zone == "Mid")
 						{
-							new Car(name, prefix, price, prefix, Location.ZoneLevel.Mid, false, false);
+							new Car(name, modelName, price, modelName, Location.ZoneLevel.Mid, false, false);
 						}
 						else if (zone == "Rich")
 						{
-							new Car(name, prefix, price, prefix, Location.ZoneLevel.Rich, false, false);
+							new Car(name, modelName, price, modelName, Location.ZoneLevel.Rich, false, false);
 						}
 					}
 				}

@@ -255,35 +255,35 @@ namespace VehicleMission
                 int spawnCount = Math.Min(2, freeSpots.Count);
                 for (int i = 0; i < spawnCount; i++)
                 {
-                    Model myModel = vehModels[RND.Next(vehModels.Count)];
-                    myModel.Request();
+                    Model patrolCarModel = vehModels[RND.Next(vehModels.Count)];
+                    patrolCarModel.Request();
                     int modelLoadTimeout = 0;
-                    while (!myModel.IsLoaded && modelLoadTimeout < 100)
+                    while (!patrolCarModel.IsLoaded && modelLoadTimeout < 100)
                     {
                         Script.Yield();
                         modelLoadTimeout++;
                     }
-                    if (myModel.IsLoaded)
+                    if (patrolCarModel.IsLoaded)
                     {
                         ParkingSpot spot = freeSpots[i];
-                        Vehicle alar = World.CreateVehicle(myModel, spot.Position, spot.Heading);
-                        if (alar != null && alar.Exists())
+                        Vehicle patrolCar = World.CreateVehicle(patrolCarModel, spot.Position, spot.Heading);
+                        if (patrolCar != null && patrolCar.Exists())
                         {
-                            alar.PlaceOnGround();
+                            patrolCar.PlaceOnGround();
                             // Each car goes into the first empty or dead slot from 1 upward and
                             // becomes persistent only if it gets one. Slot 0 is left untouched.
                             for (int j = 1; j < missionScenarioVehicles.Length; j++)
                             {
                                 if (missionScenarioVehicles[j] == null || !missionScenarioVehicles[j].Exists())
                                 {
-                                    missionScenarioVehicles[j] = alar;
-                                    alar.IsPersistent = true;
+                                    missionScenarioVehicles[j] = patrolCar;
+                                    patrolCar.IsPersistent = true;
                                     break;
                                 }
                             }
                         }
                     }
-                    myModel.MarkAsNoLongerNeeded();
+                    patrolCarModel.MarkAsNoLongerNeeded();
                 }
             }
         }
