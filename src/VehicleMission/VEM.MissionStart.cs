@@ -67,17 +67,17 @@ namespace VehicleMission
                     // assigned.
                     Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, missionScenarioPeds[i], 2, true);
                     Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, missionScenarioPeds[i], 52, true);
-                    TaskSequence t = new TaskSequence();
+                    TaskSequence sequence = new TaskSequence();
                     // ClearAllImmediately drops whatever the ped was doing, so the enter-vehicle
                     // and chase steps start at once. The timeout of -1 lets the ped take as long
                     // as it needs to reach a vehicle.
-                    t.AddTask.ClearAllImmediately();
-                    t.AddTask.EnterAnyVehicle(VehicleSeat.Any, -1, 1.0f, EnterVehicleFlags.None);
-                    t.AddTask.ChaseWithGroundVehicle(playerPed);
-                    t.Close();
-                    missionScenarioPeds[i].Task.PerformSequence(t);
+                    sequence.AddTask.ClearAllImmediately();
+                    sequence.AddTask.EnterAnyVehicle(VehicleSeat.Any, -1, 1.0f, EnterVehicleFlags.None);
+                    sequence.AddTask.ChaseWithGroundVehicle(playerPed);
+                    sequence.Close();
+                    missionScenarioPeds[i].Task.PerformSequence(sequence);
                     // The sequence is disposed once it has been assigned to the ped.
-                    t.Dispose();
+                    sequence.Dispose();
                 }
             }
         }
