@@ -8,8 +8,8 @@ public static class Locations
 {
 
     /// <summary>
-    /// Starts empty. None of the field initialisers below add their Location to it, so anything
-    /// that reads this list sees only entries added to it at run time.
+    /// Every Location adds itself here in its constructor, so the field initialisers below fill
+    /// it in declaration order.
     /// </summary>
     public static List<Location> LocationList = new List<Location>();
 

@@ -368,7 +368,7 @@ namespace VehicleMission
             // has to be padded with empty strings rather than left short. A rectangular array
             // initializer whose rows differ in length does not compile. Both arrays are built
             // again on every call to this method.
-            string[,] textTable = new string[,]
+            string[,] polishTextTable = new string[,]
             {
                 {
                     "Jest robota do zrobienia. Zadzwoń po szczegóły.",
@@ -722,7 +722,7 @@ namespace VehicleMission
                     else if (englishTextTable[textIndex, 3] == "") return englishTextTable[textIndex, RND.Next(0, 3)];
                     else if (englishTextTable[textIndex, 4] == "") return englishTextTable[textIndex, RND.Next(0, 4)];
                     else return englishTextTable[textIndex, RND.Next(0, 5)];
-                // Language 1 is Polish and reads from textTable. It uses the same probing rule as
+                // Language 1 is Polish and reads from polishTextTable. It uses the same probing rule as
                 // English, but applied to the Polish row, so the number of possible wordings can
                 // differ between the two languages for the same message. For example, a row with a
                 // single Polish wording always returns that wording, even when the English row
@@ -731,11 +731,11 @@ namespace VehicleMission
                     // Column 0 of a row is returned as it is, without checking whether it is
                     // empty. A row whose first column is empty would therefore produce an empty
                     // message rather than falling back to English.
-                    if (textTable[textIndex, 1] == "") return textTable[textIndex, 0];
-                    else if (textTable[textIndex, 2] == "") return textTable[textIndex, RND.Next(0, 2)];
-                    else if (textTable[textIndex, 3] == "") return textTable[textIndex, RND.Next(0, 3)];
-                    else if (textTable[textIndex, 4] == "") return textTable[textIndex, RND.Next(0, 4)];
-                    else return textTable[textIndex, RND.Next(0, 5)];
+                    if (polishTextTable[textIndex, 1] == "") return polishTextTable[textIndex, 0];
+                    else if (polishTextTable[textIndex, 2] == "") return polishTextTable[textIndex, RND.Next(0, 2)];
+                    else if (polishTextTable[textIndex, 3] == "") return polishTextTable[textIndex, RND.Next(0, 3)];
+                    else if (polishTextTable[textIndex, 4] == "") return polishTextTable[textIndex, RND.Next(0, 4)];
+                    else return polishTextTable[textIndex, RND.Next(0, 5)];
                 // Every other language value falls back to English, matching the note above the
                 // method. This covers negative values too, since a switch on an int with no
                 // matching case goes to default.
