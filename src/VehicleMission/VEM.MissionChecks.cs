@@ -103,7 +103,6 @@ namespace VehicleMission
 
         public Vector3 GetNextPositionOnStreet(Vector3 pos, int radius)
         {
-            Vector3 SpawnPosition;
             OutputArgument outArgs = new OutputArgument();
             Vector3 near = GetCoordsInDistance(pos, radius);
             // Node type 1 with a 3.0 search distance; when no node is found, the caller gets back
@@ -111,8 +110,7 @@ namespace VehicleMission
             bool found = Function.Call<bool>(Hash.GET_CLOSEST_VEHICLE_NODE, near.X, near.Y, near.Z, outArgs, 1, 3f, 0);
             if (found)
             {
-                SpawnPosition = outArgs.GetResult<Vector3>();
-                return SpawnPosition;
+                return outArgs.GetResult<Vector3>();
             }
             else
                 return pos;
@@ -120,8 +118,6 @@ namespace VehicleMission
 
         public static void PlaceVehicleOnStreet(Vector3 desiredPos, Vehicle veh)
         {
-            Vector3 SpawnPosition;
-            float SpawnHeading;
             OutputArgument outArgs = new OutputArgument();
             OutputArgument outArgs1 = new OutputArgument();
             // Heading is applied only when a node is found; otherwise the vehicle keeps its
@@ -129,10 +125,8 @@ namespace VehicleMission
             bool found = Function.Call<bool>(Hash.GET_CLOSEST_VEHICLE_NODE_WITH_HEADING, desiredPos.X, desiredPos.Y, desiredPos.Z, outArgs, outArgs1, 1, 3, 0);
             if (found)
             {
-                SpawnPosition = outArgs.GetResult<Vector3>();
-                SpawnHeading = outArgs1.GetResult<float>();
-                veh.Position = SpawnPosition;
-                veh.Heading = SpawnHeading;
+                veh.Position = outArgs.GetResult<Vector3>();
+                veh.Heading = outArgs1.GetResult<float>();
             }
             else
             {
