@@ -49,7 +49,7 @@ namespace VehicleMission
 
         void OnAbort(object sender, EventArgs e)
         {
-            UI_Debug.Enabled = (false);
+            UI_Debug.Enabled = false;
 
             // Blips are checked only when the first slot is set, so a list whose first entry is
             // null is skipped entirely.
